@@ -1,7 +1,4 @@
 using UnityEngine;
-using co.garrerio.kmanoir.tools;
-using co.garrerio.kmanoir.gui;
-using co.garrerio.kmanoir.fight;
 
 /// <summary>
 /// Pushes made-up statistic values to the platform service; results only show up in the log through

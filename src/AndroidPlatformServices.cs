@@ -4,7 +4,6 @@ using System.Linq;
 using utils;
 using LitJson;
 using Facebook.Unity;
-using utils.CloudSaveData;
 using System;
 using GenericSave;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using System;
 using InControl;
-using System.Runtime.Remoting.Messaging;
 
 /// <summary>
 /// Base for scene controllers: gamepad-loss pause, keyboard shortcuts, a cursor reset on scene

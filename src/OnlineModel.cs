@@ -189,7 +189,7 @@ public class OnlineModel
 		foreach (Friend friend in GetFriendListInCache().friends)
 		{
 			PlatformFriend friendOnPlatformInformationsFromID = GetFriendOnPlatformInformationsFromID(friend.getPlatformId());
-			if (friendOnPlatformInformationsFromID != null && friendOnPlatformInformationsFromID.status == FriendStatus.ONLINE)
+			if (friendOnPlatformInformationsFromID != null && friendOnPlatformInformationsFromID.status == PlatformFriendOnlineState.ONLINE)
 			{
 				num++;
 			}

@@ -2,10 +2,6 @@ using System;
 using System.Linq;
 using UnityEngine;
 using System.Collections.Generic;
-using co.garrerio.kmanoir.tools;
-using co.garrerio.kmanoir.model;
-using co.garrerio.kmanoir.gui;
-using co.garrerio.kmanoir.exploration;
 
 /// <summary>
 /// Static data checks over the translation dictionaries and GameModel. Each returns a list of

@@ -2,10 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using County.Hero.Player.Models;
-using County.Hero.Quests.Models;
-using County.Game.Quests;
 using Facebook.Unity;
-using County.Hero.Player.Services;
 using County.Game.Common;
 using County.Hero.Dungeons;
 

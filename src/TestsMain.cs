@@ -1,10 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using co.garrerio.kmanoir.tools;
-using co.garrerio.kmanoir.exploration;
-using co.garrerio.kmanoir.model;
-using co.garrerio.kmanoir.gui;
 
 /// <summary>
 /// Runs every ResourcesTests check once at Start. Each check logs a green OK, or a red title

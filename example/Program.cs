@@ -1,0 +1,2 @@
+// SKELETON: the start, written by its issue.
+System.Console.WriteLine("not yet");

@@ -1,0 +1,22 @@
+// SKELETON
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using SydatiaWrapper;
+using GenericSave;
+using County.Hero.Player.Models;
+using County.Hero.Store.Models;
+using County.Game.Common;
+using County.Hero.Dungeons;
+using FacebookFriendsParsing;
+using LitJson;
+
+namespace SydatiaWrapper
+{
+public class ExploRecordingUtils
+{
+	public static ExploRecordingUtils Instance;
+	public virtual void StopRecord() { throw new System.NotImplementedException("ExploRecordingUtils.StopRecord"); }
+}
+}

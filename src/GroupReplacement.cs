@@ -1,0 +1,22 @@
+// SKELETON
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using SydatiaWrapper;
+using GenericSave;
+using County.Hero.Player.Models;
+using County.Hero.Store.Models;
+using County.Game.Common;
+using County.Hero.Dungeons;
+using FacebookFriendsParsing;
+using LitJson;
+
+namespace County.Hero.Dungeons
+{
+public class GroupReplacement
+{
+	public Group group;
+	public virtual bool doesPlayerRespectCondition() { throw new System.NotImplementedException("GroupReplacement.doesPlayerRespectCondition"); }
+}
+}

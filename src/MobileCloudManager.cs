@@ -1,0 +1,23 @@
+// SKELETON
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using SydatiaWrapper;
+using GenericSave;
+using County.Hero.Player.Models;
+using County.Hero.Store.Models;
+using County.Game.Common;
+using County.Hero.Dungeons;
+using FacebookFriendsParsing;
+using LitJson;
+
+namespace GenericSave
+{
+public static class MobileCloudManager
+{
+	public static int numberOfCharactersInCloud;
+	public static void CheckIfWeNeedToLoadInCloudIOS() { throw new System.NotImplementedException("MobileCloudManager.CheckIfWeNeedToLoadInCloudIOS"); }
+	public static void LoadFromCloud() { throw new System.NotImplementedException("MobileCloudManager.LoadFromCloud"); }
+}
+}

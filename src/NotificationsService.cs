@@ -1,0 +1,21 @@
+// SKELETON
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using SydatiaWrapper;
+using GenericSave;
+using County.Hero.Player.Models;
+using County.Hero.Store.Models;
+using County.Game.Common;
+using County.Hero.Dungeons;
+using FacebookFriendsParsing;
+using LitJson;
+
+public class NotificationsService
+{
+	public string response;
+	public virtual bool Update() { throw new System.NotImplementedException("NotificationsService.Update"); }
+	public virtual void Start() { throw new System.NotImplementedException("NotificationsService.Start"); }
+	public NotificationsService(Action p0, Action p1) {}
+}

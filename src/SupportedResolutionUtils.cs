@@ -1,0 +1,18 @@
+// SKELETON
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using SydatiaWrapper;
+using GenericSave;
+using County.Hero.Player.Models;
+using County.Hero.Store.Models;
+using County.Game.Common;
+using County.Hero.Dungeons;
+using FacebookFriendsParsing;
+using LitJson;
+
+public static class SupportedResolutionUtils
+{
+	public static SupportedResolution GetTheBestResolution() { throw new System.NotImplementedException("SupportedResolutionUtils.GetTheBestResolution"); }
+}
