@@ -160,7 +160,10 @@ public class AndroidPlatformServices : IPlatformServices {
 	public void GetFriendList(PlayerFriendListCallback callback)
 	{
 		if(!UM_GameServiceManager.Instance.IsConnected)
+		{
 			callback.success(new List<PlatformFriend>());
+			return;
+		}
 		
 		Debug.Log("load friend list with Play Center");
 		

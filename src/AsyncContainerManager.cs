@@ -1,18 +1,25 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// Shows the loader while a request runs, then the content on success or the retry container on failure.
+/// </summary>
 public class AsyncContainerManager
 {
-	public AsyncContainerManager(GameObject friendListContainer, GameObject friendListLoader, GameObject friendListRetryContainer) {}
+	private GameObject container;
+	private GameObject loader;
+	private GameObject retryContainer;
+
+	public AsyncContainerManager(GameObject container, GameObject loader, GameObject retryContainer)
+	{
+		this.container = container;
+		this.loader = loader;
+		this.retryContainer = retryContainer;
+	}
+
+	public void Show(bool loading, bool success)
+	{
+		container.SetActive(!loading && success);
+		loader.SetActive(loading);
+		retryContainer.SetActive(!loading && !success);
+	}
 }

@@ -1,20 +1,23 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
 public class AudioHelper : MonoBehaviour
 {
-	public string currentPlaying;
-	public virtual void Start() { throw new System.NotImplementedException("AudioHelper.Start"); }
 	public AudioSource audioSource;
+	public string currentPlaying;
+
+	public void Start()
+	{
+		if (audioSource == null)
+		{
+			audioSource = GetComponent<AudioSource>();
+		}
+	}
+
+	/// <summary>
+	/// Called by name through Invoke once the clip is set.
+	/// </summary>
+	public void playAudio()
+	{
+		audioSource.Play();
+	}
 }

@@ -1,19 +1,15 @@
-// SKELETON
-using System;
 using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
 public class Bench : LocalDataObject
 {
-	public virtual void reloadResistancesList() { throw new System.NotImplementedException("Bench.reloadResistancesList"); }
-	public List<Warrior> warriorList;
+	public string STORAGE_FILE = "bench.json";
+	public List<Warrior> warriorList = new List<Warrior>();
+
+	public void reloadResistancesList()
+	{
+		foreach (Warrior warrior in warriorList)
+		{
+			warrior.reloadResistancesList();
+		}
+	}
 }

@@ -1,20 +1,37 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// The menu bar at the bottom: the campaign button outside the campaign, the menu button in it, and
+/// a banner on the craft button while a recipe can be crafted.
+/// </summary>
 public class BottomBar : MonoBehaviour
 {
-	public virtual void load(bool isCampaignScene) { throw new System.NotImplementedException("BottomBar.load"); }
 	public bool isCampaignScene;
-	public virtual void loadBlueprints() { throw new System.NotImplementedException("BottomBar.loadBlueprints"); }
+	public GameObject campaignButton;
+	public GameObject menuButton;
+	public GameObject newBlueprintBanner;
+
+	public void load(bool isCampaignScene)
+	{
+		this.isCampaignScene = isCampaignScene;
+		campaignButton.SetActive(!isCampaignScene);
+		menuButton.SetActive(isCampaignScene);
+		loadBlueprints();
+	}
+
+	public void loadBlueprints()
+	{
+		bool anyCraftable = false;
+		foreach (Crafter crafter in GameModel.Instance.crafterList)
+		{
+			foreach (Recipe recipe in crafter.recipeList)
+			{
+				if (CraftService.canCraft(recipe) && CraftService.doesCrafterHasTheLevelRequired(recipe))
+				{
+					anyCraftable = true;
+				}
+			}
+		}
+		newBlueprintBanner.SetActive(anyCraftable);
+	}
 }

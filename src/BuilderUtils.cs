@@ -1,18 +1,21 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
 public static class BuilderUtils
 {
-	public static int getCurrentLevelOfBuilding(BuildingType buildingType) { throw new System.NotImplementedException("BuilderUtils.getCurrentLevelOfBuilding"); }
+	/// <summary>
+	/// A building missing from the list (sections not loaded yet) is at level 1.
+	/// </summary>
+	public static int getCurrentLevelOfBuilding(BuildingType buildingType)
+	{
+		BuilderInformations builderInformations = PlayerModel.Instance.builderInformations;
+		if (builderInformations != null)
+		{
+			foreach (BuildingLevel buildingLevel in builderInformations.buildingLevelList)
+			{
+				if (buildingLevel.buildingType == buildingType)
+				{
+					return buildingLevel.level;
+				}
+			}
+		}
+		return 1;
+	}
 }

@@ -1,23 +1,46 @@
-// SKELETON
-using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class CampaignMain
+/// <summary>
+/// Campaign map: flag i shows quest i; a clicked flag opens its quest in the QuestDetailWindow.
+/// </summary>
+public class CampaignMain : MonoBehaviour
 {
 	public GameObject loadingMask;
-	public SpriteImageCaching imageCaching;
+	public SpriteImageCaching imageCaching = new SpriteImageCaching();
 	public GameObject dialogModal;
 	public ConfirmDialog doYouWantToBuyExtension;
-	public virtual void loadQuestInfo(Quest quest) { throw new System.NotImplementedException("CampaignMain.loadQuestInfo"); }
-	public virtual void unselectAllFlag() { throw new System.NotImplementedException("CampaignMain.unselectAllFlag"); }
+	public List<FlagObject> flags;
+
+	private QuestDetailWindow questDetailWindow;
+
+	void Awake()
+	{
+		PlayerModel.Instance.campaignMain = this;
+		loadingMask.SetActive(false);
+		dialogModal.SetActive(false);
+	}
+
+	void Start()
+	{
+		questDetailWindow = FindObjectOfType<QuestDetailWindow>();
+		List<Quest> questList = GameModel.Instance.GetQuestList();
+		for (int i = 0; i < flags.Count && i < questList.Count; i++) {
+			flags[i].SetQuest(questList[i]);
+			flags[i].loadForQuestFinished(PlayerService.getQuestFinishedInformation(i));
+		}
+	}
+
+	public void loadQuestInfo(Quest quest)
+	{
+		questDetailWindow.gameObject.SetActive(true);
+		questDetailWindow.loadForQuest(quest);
+	}
+
+	public void unselectAllFlag()
+	{
+		foreach (FlagObject flag in flags) {
+			flag.selected = false;
+		}
+	}
 }

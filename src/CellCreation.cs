@@ -1,18 +1,27 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// Editor cell at posX/posY: shows the image of the room of DungeonModel's dungeon at that position, none when empty.
+/// </summary>
 public class CellCreation : Cell
 {
-	public virtual void refreshCell() { throw new System.NotImplementedException("CellCreation.refreshCell"); }
+	public int posX;
+	public int posY;
+	public Image roomImage;
+
+	public void refreshCell()
+	{
+		Dungeon dungeon = DungeonModel.Instance.dungeon;
+		Room room = dungeon.getRoomForPositions(posX, posY);
+		roomIndex = dungeon.roomList.IndexOf(room);
+		if (room == null)
+		{
+			roomImage.sprite = null;
+			return;
+		}
+		// The shape may have changed, so the image is picked again for the current room type.
+		room.generateImage(dungeon);
+		roomImage.sprite = SpriteCacheGetter.GetSpriteCache().GetSprite(room.roomImage);
+	}
 }

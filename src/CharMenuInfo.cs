@@ -1,20 +1,36 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class CharMenuInfo
+/// <summary>
+/// A hero slot of the right menu; an empty slot is hidden.
+/// </summary>
+public class CharMenuInfo : MonoBehaviour
 {
-	public virtual void OnMouseUp() { throw new System.NotImplementedException("CharMenuInfo.OnMouseUp"); }
 	public Warrior warrior;
-	public virtual void loadWithWarrior(Warrior p0) { throw new System.NotImplementedException("CharMenuInfo.loadWithWarrior"); }
+	public Text nameText;
+	public Text lifeText;
+	public Image face;
+
+	public void loadWithWarrior(Warrior warrior)
+	{
+		this.warrior = warrior;
+		gameObject.SetActive(warrior != null);
+		if (warrior == null)
+		{
+			return;
+		}
+		nameText.text = Strings.Get(warrior.getClasse().name) + " " + warrior.level;
+		lifeText.text = warrior.life + "/" + warrior.maxLife;
+		face.sprite = Resources.Load<Sprite>(warrior.getFaceName());
+	}
+
+	/// <summary>
+	/// Opens the character window on this hero.
+	/// </summary>
+	public void OnMouseUp()
+	{
+		EquipmentMain window = PlayerModel.Instance.menusInstance.rightMenu.GetCharacterInformationWindow();
+		window.gameObject.SetActive(true);
+		window.loadWarrior(warrior);
+	}
 }

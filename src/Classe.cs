@@ -1,22 +1,25 @@
-// SKELETON
-using System;
 using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
 using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class Classe
+/// <summary>
+/// A hero class: base life, mana and stamina (ObjectWithCaract) and their gain per level
+/// (pl_*), the indexes of its spells and skills.
+/// </summary>
+public class Classe : ObjectWithCaract
 {
-	public virtual string getFaceName(int p0) { throw new System.NotImplementedException("Classe.getFaceName"); }
-	public List<int> skillList;
-	public List<int> spellList;
-	public string name;
 	public int classeId;
+	public string name;
+	public int pl_life;
+	public int pl_mana;
+	public int pl_stamina;
+	public List<int> spellList;
+	public List<int> skillList;
+
+	/// <summary>
+	/// Example: class "mage", skin 2 gives "sprites/faces/mage_2".
+	/// </summary>
+	public string getFaceName(int skin)
+	{
+		return "sprites/faces/" + name + "_" + skin;
+	}
 }

@@ -1,20 +1,15 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
 public class ConsoleAchievementProgression
 {
+	public string achievement;
 	public int progression;
-	public Achievement achievement;
-	public ConsoleAchievementProgression(string ps4Trophie, int p1) {}
+
+	public ConsoleAchievementProgression()
+	{
+	}
+
+	public ConsoleAchievementProgression(string achievement, int progression)
+	{
+		this.achievement = achievement;
+		this.progression = progression;
+	}
 }

@@ -1,19 +1,22 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
 public static class ConstantsDR
 {
-	public static string GetStoreURL() { throw new System.NotImplementedException("ConstantsDR.GetStoreURL"); }
-	public static Color blurColor;
+	public static Color blurColor = new Color(0f, 0f, 0f, 0.7f);
+
+	/// <summary>
+	/// The game's page on the store of the platform it runs on.
+	/// </summary>
+	public static string GetStoreURL()
+	{
+		if (DevUtils.isAndroid())
+		{
+			return "market://details?id=YOUR_ANDROID_PACKAGE_ID";
+		}
+		if (DevUtils.isIOS())
+		{
+			return "itms-apps://itunes.apple.com/app/idYOUR_IOS_APP_ID";
+		}
+		return "https://store.steampowered.com/app/YOUR_STEAM_APP_ID";
+	}
 }

@@ -1,20 +1,33 @@
-// SKELETON
-using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
 using LitJson;
 
+/// <summary>
+/// Sends (logs) an analytics event once: the event with its parameters is remembered by AnalyticsModel.
+/// </summary>
 public static class DRAnalyticsUtils
 {
-	public static void SendAnalytics(string p0, Dictionary<string, object> p1) { throw new System.NotImplementedException("DRAnalyticsUtils.SendAnalytics"); }
-	public static void SendAnalyticsForExpertPlayer(string p0) { throw new System.NotImplementedException("DRAnalyticsUtils.SendAnalyticsForExpertPlayer"); }
-	public static bool IsAnExpertPlayerInArena() { throw new System.NotImplementedException("DRAnalyticsUtils.IsAnExpertPlayerInArena"); }
+	public static void SendAnalytics(string eventName, Dictionary<string, object> parameters)
+	{
+		string stat = eventName + " " + JsonMapper.ToJson(parameters);
+		if (AnalyticsModel.Instance.HasAlreadySendStat(stat))
+		{
+			return;
+		}
+		Debug.Log("analytics : " + stat);
+		AnalyticsModel.Instance.SetStatsAsRead(stat);
+	}
+
+	/// <summary>
+	/// Experts are the players of the top arena league.
+	/// </summary>
+	public static bool IsAnExpertPlayerInArena()
+	{
+		return PlayerModel.Instance.player.onlineProfile.getLeague() == 3;
+	}
+
+	public static void SendAnalyticsForExpertPlayer(string result)
+	{
+		SendAnalytics("EXPERT_PLAYER_ARENA_" + result, new Dictionary<string, object> { { "points", PlayerModel.Instance.player.onlineProfile.points } });
+	}
 }

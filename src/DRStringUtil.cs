@@ -1,18 +1,14 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
 public static class DRStringUtil
 {
-	public static string FirstCharToUpper(string caract) { throw new System.NotImplementedException("DRStringUtil.FirstCharToUpper"); }
+	/// <summary>
+	/// "life" gives "Life"; null and empty come back unchanged.
+	/// </summary>
+	public static string FirstCharToUpper(string text)
+	{
+		if (string.IsNullOrEmpty(text))
+		{
+			return text;
+		}
+		return char.ToUpper(text[0]) + text.Substring(1);
+	}
 }

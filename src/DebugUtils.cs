@@ -1,21 +1,12 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
 namespace utils
 {
 public static class DebugUtils
 {
-	public static void displayMessage(string p0, string message) { throw new System.NotImplementedException("DebugUtils.displayMessage"); }
+	public static void displayMessage(string title, string message)
+	{
+		Debug.Log(title + " " + message);
+	}
 }
 }

@@ -1,19 +1,41 @@
-// SKELETON
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// Shows a dialog one sentence at a time. After the last sentence the modal hides itself and runs
+/// endDialogAction.
+/// </summary>
 public class DialogModal : MonoBehaviour
 {
-	public virtual void loadDialog(Dialog dialog, InfoContainer infoContainer) { throw new System.NotImplementedException("DialogModal.loadDialog"); }
+	public Text sentenceText;
 	public Action endDialogAction;
+
+	private Dialog dialog;
+	private int sentenceIndex;
+
+	public void loadDialog(Dialog dialog, InfoContainer infoContainer)
+	{
+		this.dialog = dialog;
+		sentenceIndex = 0;
+		showSentence();
+	}
+
+	public void nextSentence()
+	{
+		sentenceIndex++;
+		if (sentenceIndex < dialog.dialogSentenceList.Count) {
+			showSentence();
+			return;
+		}
+		gameObject.SetActive(false);
+		if (endDialogAction != null) {
+			endDialogAction();
+		}
+	}
+
+	private void showSentence()
+	{
+		sentenceText.text = dialog.dialogSentenceList[sentenceIndex].getText();
+	}
 }

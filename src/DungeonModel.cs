@@ -388,6 +388,12 @@ public class DungeonModel
                 // Returning right after Remove avoids changing roomList while it is being
                 // enumerated. Only the first room at the position is removed.
                 dungeon.roomList.Remove(room);
+                // The neighbours close their side facing the removed room.
+                AdjacenteRooms adjacentRoom = getAdajacentsRoomsForPos(posX, posY);
+                if (adjacentRoom.roomUp != null) adjacentRoom.roomUp.closeExit(CaseDirection.BOTTOM);
+                if (adjacentRoom.roomRight != null) adjacentRoom.roomRight.closeExit(CaseDirection.LEFT);
+                if (adjacentRoom.roomBottom != null) adjacentRoom.roomBottom.closeExit(CaseDirection.TOP);
+                if (adjacentRoom.roomLeft != null) adjacentRoom.roomLeft.closeExit(CaseDirection.RIGHT);
                 return;
             }
         }

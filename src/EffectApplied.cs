@@ -1,18 +1,8 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
+/// <summary>
+/// An effect on a fighter that changes one of its characteristics by value.
+/// </summary>
 public class EffectApplied
 {
-
+	public string caract;
+	public int value;
 }

@@ -1,18 +1,30 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// The character window: the hero's stats and what he holds.
+/// </summary>
 public class EquipmentMain : MonoBehaviour
 {
+	public Warrior warrior;
+	public Text nameText;
+	public Text statsText;
+	public Text equipmentText;
 
+	private void Awake()
+	{
+		PlayerModel.Instance.equipmentMain = this;
+	}
+
+	public void loadWarrior(Warrior warrior)
+	{
+		this.warrior = warrior;
+		nameText.text = Strings.Get(warrior.getClasse().name) + " " + warrior.level;
+		statsText.text = warrior.life + "/" + warrior.maxLife + " " + warrior.mana + "/" + warrior.maxMana + " " + warrior.stamina + "/" + warrior.maxStamina;
+		equipmentText.text = "";
+		foreach (ItemOnChar itemOnChar in warrior.equipement)
+		{
+			equipmentText.text += itemOnChar.place + ": " + Strings.Get(GameModel.Instance.getItem(itemOnChar.itemId).name) + "\n";
+		}
+	}
 }

@@ -1,22 +1,29 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
 namespace SydatiaWrapper
 {
 public class ExploRecordingUtils
 {
-	public static ExploRecordingUtils Instance;
-	public virtual void StopRecord() { throw new System.NotImplementedException("ExploRecordingUtils.StopRecord"); }
+	private static ExploRecordingUtils instance;
+	public bool isRecording;
+
+	public static ExploRecordingUtils Instance
+	{
+		get
+		{
+			if (instance == null) {
+				instance = new ExploRecordingUtils();
+			}
+			return instance;
+		}
+	}
+
+	public void StopRecord()
+	{
+		if (isRecording) {
+			Debug.Log("exploration recording stopped");
+		}
+		isRecording = false;
+	}
 }
 }

@@ -1,28 +1,51 @@
-// SKELETON
-using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class ExplorationMain
+public class ExplorationMain : MonoBehaviour
 {
 	public Unk_ExplorationMain_explorationMap explorationMap;
 	public GameObject skillsBarDetailedForGamePad;
 	public GameObject skillsBar;
-	public SpriteImageCaching imageCaching;
-	public virtual void sendErrorToServer(string message) { throw new System.NotImplementedException("ExplorationMain.sendErrorToServer"); }
+	public SpriteImageCaching imageCaching = new SpriteImageCaching();
+	public GameObject loadingMask;
+	public List<GameObject> modalList = new List<GameObject>();
 	public bool isMoving;
-	public virtual bool isAnyModalOpen() { throw new System.NotImplementedException("ExplorationMain.isAnyModalOpen"); }
-	public virtual void ShowLoadingMask() { throw new System.NotImplementedException("ExplorationMain.ShowLoadingMask"); }
-	public virtual void saveError() { throw new System.NotImplementedException("ExplorationMain.saveError"); }
-	public virtual void saveSuccess() { throw new System.NotImplementedException("ExplorationMain.saveSuccess"); }
 	public MatchResultService matchResultService;
+
+	void Awake()
+	{
+		PlayerModel.Instance.exploMain = this;
+		loadingMask.SetActive(false);
+	}
+
+	public bool isAnyModalOpen()
+	{
+		return modalList.Exists(modal => modal.activeSelf);
+	}
+
+	public void ShowLoadingMask()
+	{
+		loadingMask.SetActive(true);
+	}
+
+	public void sendErrorToServer(string message)
+	{
+		Debug.LogError("exploration error : " + message);
+		new FeedbackService(null, null, new FeedbackRequest("Exploration error : " + message, 0, null, "automatic_feedback")).Start();
+	}
+
+	public void saveSuccess()
+	{
+		DungeonModel.Instance.exitDungeon();
+	}
+
+	/// <summary>
+	/// The match result could not be sent: it is reported and the run is left all the same.
+	/// </summary>
+	public void saveError()
+	{
+		sendErrorToServer("match result not saved");
+		DungeonModel.Instance.exitDungeon();
+	}
 }

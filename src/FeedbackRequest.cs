@@ -1,18 +1,18 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
+/// <summary>
+/// A report sent to the back end: message, code, extra data and category.
+/// </summary>
 public class FeedbackRequest
 {
-	public FeedbackRequest(string p0, int p1, object p2, string p3) {}
+	public string message;
+	public int code;
+	public object extra;
+	public string category;
+
+	public FeedbackRequest(string message, int code, object extra, string category)
+	{
+		this.message = message;
+		this.code = code;
+		this.extra = extra;
+		this.category = category;
+	}
 }

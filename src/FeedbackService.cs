@@ -1,19 +1,21 @@
-// SKELETON
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
 using LitJson;
 
-public class FeedbackService
+/// <summary>
+/// Sends a report; it carries no profile, so it can be sent before the save is loaded.
+/// </summary>
+public class FeedbackService : WebService
 {
-	public virtual void Start() { throw new System.NotImplementedException("FeedbackService.Start"); }
-	public FeedbackService(object p0, object p1, FeedbackRequest feedback) {}
+	private FeedbackRequest feedback;
+
+	public FeedbackService(Action success, Action failure, FeedbackRequest feedback)
+		: base(success, failure, "/feedback", null)
+	{
+		this.feedback = feedback;
+	}
+
+	protected override string Body()
+	{
+		return JsonMapper.ToJson(feedback);
+	}
 }

@@ -1,24 +1,35 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class FightMain
+public class FightMain : MonoBehaviour
 {
-	public SpriteImageCaching imageCaching;
+	public SpriteImageCaching imageCaching = new SpriteImageCaching();
 	public GameObject historyPanel;
 	public GameObject fighterFullDetail;
 	public GameObject exitDialog;
-	public virtual void ShowLoadingMask() { throw new System.NotImplementedException("FightMain.ShowLoadingMask"); }
-	public virtual void saveSuccess() { throw new System.NotImplementedException("FightMain.saveSuccess"); }
-	public virtual void sendSaveError(string message) { throw new System.NotImplementedException("FightMain.sendSaveError"); }
+	public GameObject loadingMask;
+
+	void Awake()
+	{
+		FightModel.Instance.fightMain = this;
+		loadingMask.SetActive(false);
+	}
+
+	public void ShowLoadingMask()
+	{
+		loadingMask.SetActive(true);
+	}
+
+	/// <summary>
+	/// The result is saved (or its error reported): the run is left.
+	/// </summary>
+	public void saveSuccess()
+	{
+		DungeonModel.Instance.exitDungeon();
+	}
+
+	public void sendSaveError(string message)
+	{
+		Debug.LogError("fight result not saved : " + message);
+		new FeedbackService(null, null, new FeedbackRequest("Fight save error : " + message, 0, null, "automatic_feedback")).Start();
+	}
 }

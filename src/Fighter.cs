@@ -1,19 +1,15 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class Fighter
+/// <summary>
+/// A combatant of the fight: a monster when it holds one, a hero otherwise.
+/// </summary>
+public class Fighter : MonoBehaviour
 {
 	public GameObject dialogBox;
-	public virtual bool isAMonster() { throw new System.NotImplementedException("Fighter.isAMonster"); }
+	public Monster monster;
+
+	public bool isAMonster()
+	{
+		return monster != null;
+	}
 }

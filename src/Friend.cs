@@ -1,17 +1,8 @@
-// SKELETON
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// A friend from the back end's list: accepted is 0 until the friend accepts, last is the friend's last activity.
+/// </summary>
 public class Friend : OnlineProfile
 {
 	public DateTime last;

@@ -1,18 +1,6 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
+/// <summary>
+/// A pending invitation: the profile of the player who sent it.
+/// </summary>
 public class FriendInvitation : OnlineProfile
 {
-
 }

@@ -1,21 +1,9 @@
-// SKELETON
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class FriendInvitationService
+public class FriendInvitationService : WebService
 {
-	public string response;
-	public virtual void Start() { throw new System.NotImplementedException("FriendInvitationService.Start"); }
-	public GameObject onlyLoader;
-	public FriendInvitationService(Action inviteFriendSuccess, Action inviteFriendError, string text) {}
+	public FriendInvitationService(Action success, Action failure, string playerName)
+		: base(success, failure, "/friends/invite", new { playerName })
+	{
+	}
 }

@@ -1,17 +1,6 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
+/// <summary>
+/// The back end's answer to an accepted or continued match: its id and the friend's dungeon to explore.
+/// </summary>
 public class FriendMatchAcceptObject
 {
 	public int matchId;

@@ -1,18 +1,19 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// A finished friend match: both players and the result each sent.
+/// </summary>
 public class FriendMatchHistoryPrefab : MonoBehaviour
 {
-	public virtual void load(FriendMatchResult result) { throw new System.NotImplementedException("FriendMatchHistoryPrefab.load"); }
+	public Text player1Name;
+	public Text player2Name;
+	public Text resultText;
+
+	public void load(FriendMatchResult result)
+	{
+		player1Name.text = result.playerName1;
+		player2Name.text = result.playerName2;
+		resultText.text = result.result1 + " - " + result.result2;
+	}
 }

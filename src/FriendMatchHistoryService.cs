@@ -1,21 +1,12 @@
-// SKELETON
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class FriendMatchHistoryService
+/// <summary>
+/// Loads the running friend matches and the finished ones.
+/// </summary>
+public class FriendMatchHistoryService : WebService
 {
-	public FriendMatchHistoryService(Action loadTavernMatchSuccess, Action loadTavernMatchHistoryFailed) {}
-	public string response;
-	public virtual void Start() { throw new System.NotImplementedException("FriendMatchHistoryService.Start"); }
-	public AsyncContainerManager containersManager;
+	public FriendMatchHistoryService(Action success, Action failure)
+		: base(success, failure, "/matches/history", new { })
+	{
+	}
 }

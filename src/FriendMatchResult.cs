@@ -1,18 +1,11 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
+/// <summary>
+/// A finished friend match with the result each player sent.
+/// </summary>
 public class FriendMatchResult
 {
-
+	public int matchId;
+	public string playerName1;
+	public string playerName2;
+	public int result1;
+	public int result2;
 }

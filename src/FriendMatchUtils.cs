@@ -1,18 +1,7 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
 public static class FriendMatchUtils
 {
-	public static bool IsYourTurnToPlay(FriendMatchRequest friendMatchRequest) { throw new System.NotImplementedException("FriendMatchUtils.IsYourTurnToPlay"); }
+	public static bool IsYourTurnToPlay(FriendMatchRequest friendMatchRequest)
+	{
+		return friendMatchRequest.deviceIdToPlay != null && friendMatchRequest.deviceIdToPlay.Equals(PlayerModel.Instance.player.onlineProfile.deviceId);
+	}
 }

@@ -576,7 +576,7 @@ public class FriendsMain : FriendServiceImplementation  {
 	
 	public void LoadTavernMatchHistoryFailed()
 	{
-		Debug.Log("error friend list : "+this.friendListService.response);
+		Debug.Log("error match history : "+this.matchHistoryService.response);
 	}
 	
 		
@@ -650,7 +650,7 @@ public class FriendsMain : FriendServiceImplementation  {
 	
 	public void matchAcceptFailed()
 	{
-		Debug.Log("match accept error : "+this.matchPropositionService.response);
+		Debug.Log("match accept error : "+(matchAcceptService != null ? matchAcceptService.response : matchContinueService.response));
 	}
 
 	public void refuseMatch (string deviceId,Platform platform)
@@ -672,7 +672,7 @@ public class FriendsMain : FriendServiceImplementation  {
 	
 	public void matchRefusalFailed()
 	{
-		Debug.Log("invitation error : "+this.matchPropositionService.response);
+		Debug.Log("refusal error : "+this.matchRefuseService.response);
 	}
 	#endregion
 }

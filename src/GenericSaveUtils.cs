@@ -1,22 +1,38 @@
-// SKELETON
 using System;
-using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
 namespace GenericSave
 {
+/// <summary>
+/// Files under persistentDataPath. The callback, when given, gets the text read or written, or the error.
+/// </summary>
 public static class GenericSaveUtils
 {
-	public static void SaveInFile(string json, string fileName, StorageCallback storageCallback) { throw new System.NotImplementedException("GenericSaveUtils.SaveInFile"); }
-	public static string ReadFromFile(string filename, StorageCallback storageCallback) { throw new System.NotImplementedException("GenericSaveUtils.ReadFromFile"); }
+	public static void SaveInFile(string json, string fileName, StorageCallback storageCallback)
+	{
+		try {
+			File.WriteAllText(Path.Combine(Application.persistentDataPath, fileName), json);
+		} catch (Exception e) {
+			Debug.LogError("can't save " + fileName + " : " + e.Message);
+			storageCallback?.error(e.Message);
+			return;
+		}
+		storageCallback?.success(json);
+	}
+
+	public static string ReadFromFile(string filename, StorageCallback storageCallback)
+	{
+		string json;
+		try {
+			json = File.ReadAllText(Path.Combine(Application.persistentDataPath, filename));
+		} catch (Exception e) {
+			Debug.Log("can't read " + filename + " : " + e.Message);
+			storageCallback?.error(e.Message);
+			return null;
+		}
+		storageCallback?.success(json);
+		return json;
+	}
 }
 }

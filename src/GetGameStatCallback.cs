@@ -1,21 +1,26 @@
-// SKELETON
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
 namespace GenericSave
 {
 public class GetGameStatCallback
 {
-	public virtual void success(int currentSteps) { throw new System.NotImplementedException("GetGameStatCallback.success"); }
+	Action<int> onSuccess;
+	Action<string> onError;
+
+	public GetGameStatCallback(Action<int> success, Action<string> error)
+	{
+		onSuccess = success;
+		onError = error;
+	}
+
+	public void success(int currentSteps)
+	{
+		onSuccess(currentSteps);
+	}
+
+	public void error(string message)
+	{
+		onError(message);
+	}
 }
 }

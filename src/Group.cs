@@ -1,21 +1,29 @@
-// SKELETON
-using System;
 using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
+using System.Linq;
 
+/// <summary>
+/// Monsters of a room. monsterId is a position in GameModel's monster list.
+/// </summary>
 public class Group
 {
-	public virtual bool hasABoss() { throw new System.NotImplementedException("Group.hasABoss"); }
-	public virtual void clean() { throw new System.NotImplementedException("Group.clean"); }
 	public List<MonsterInPosition> monsterInPositionList;
 	public bool hasHeroicKey;
+
+	public Group()
+	{
+		monsterInPositionList = new List<MonsterInPosition>();
+	}
+
+	public bool hasABoss()
+	{
+		return monsterInPositionList.Any(mip => GameModel.Instance.monsterList.ElementAt(mip.monsterId).isBoss);
+	}
+
+	/// <summary>
+	/// Drops the run's state: the heroic key is placed again at each run.
+	/// </summary>
+	public void clean()
+	{
+		hasHeroicKey = false;
+	}
 }

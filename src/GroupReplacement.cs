@@ -1,22 +1,16 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
 namespace County.Hero.Dungeons
 {
+/// <summary>
+/// Replaces a room's group once the player has read the dialog named by dialogCondition.
+/// </summary>
 public class GroupReplacement
 {
 	public Group group;
-	public virtual bool doesPlayerRespectCondition() { throw new System.NotImplementedException("GroupReplacement.doesPlayerRespectCondition"); }
+	public string dialogCondition;
+
+	public bool doesPlayerRespectCondition()
+	{
+		return dialogCondition != null && PlayerModel.Instance.hasAlreadyReadDialogForCondition(dialogCondition);
+	}
 }
 }

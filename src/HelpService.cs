@@ -1,19 +1,19 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
+/// <summary>
+/// Help pages already read, kept in the Player section.
+/// </summary>
 public static class HelpService
 {
-	public static void setHelpAsRead(string p0) { throw new System.NotImplementedException("HelpService.setHelpAsRead"); }
-	public static bool hasReadHelp(string p0) { throw new System.NotImplementedException("HelpService.hasReadHelp"); }
+	public static bool hasReadHelp(string helpId)
+	{
+		return PlayerModel.Instance.player.helpReadList.Contains(helpId);
+	}
+
+	public static void setHelpAsRead(string helpId)
+	{
+		if (!hasReadHelp(helpId))
+		{
+			PlayerModel.Instance.player.helpReadList.Add(helpId);
+			PlayerModel.Instance.player.Save();
+		}
+	}
 }

@@ -1,21 +1,40 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// One page of a help: next opens the following window or closes the help, previous reopens the
+/// window before it.
+/// </summary>
 public class HelpWindow : MonoBehaviour
 {
-	public virtual void close() { throw new System.NotImplementedException("HelpWindow.close"); }
-	public virtual void previous() { throw new System.NotImplementedException("HelpWindow.previous"); }
-	public virtual void next() { throw new System.NotImplementedException("HelpWindow.next"); }
 	public HelpWindow previousWindow;
+	public HelpWindow nextWindow;
+
+	void Awake()
+	{
+		tag = "helpWindow";
+	}
+
+	public void next()
+	{
+		gameObject.SetActive(false);
+		if (nextWindow != null)
+		{
+			nextWindow.gameObject.SetActive(true);
+		}
+	}
+
+	public void previous()
+	{
+		if (previousWindow == null)
+		{
+			return;
+		}
+		gameObject.SetActive(false);
+		previousWindow.gameObject.SetActive(true);
+	}
+
+	public void close()
+	{
+		gameObject.SetActive(false);
+	}
 }

@@ -1,20 +1,31 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// Shows the text of key in the player's language on this object's Text; disable it to show a raw
+/// text instead.
+/// </summary>
 public class I18NText : MonoBehaviour
 {
-	public virtual void reloadText() { throw new System.NotImplementedException("I18NText.reloadText"); }
-	public virtual void changeKey(string cancelTextKey) { throw new System.NotImplementedException("I18NText.changeKey"); }
 	public string key;
+
+	void Start()
+	{
+		reloadText();
+	}
+
+	public void reloadText()
+	{
+		if (string.IsNullOrEmpty(key))
+		{
+			return;
+		}
+		GetComponent<Text>().text = Strings.Get(key);
+	}
+
+	public void changeKey(string newKey)
+	{
+		key = newKey;
+		reloadText();
+	}
 }

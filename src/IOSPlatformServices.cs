@@ -142,7 +142,10 @@ public class IOSPlatformServices : IPlatformServices {
 	public void GetFriendList(PlayerFriendListCallback callback)
 	{
 		if(!UM_GameServiceManager.Instance.IsConnected)
+		{
 			callback.success(new List<PlatformFriend>());
+			return;
+		}
 		
 		Debug.Log("load friend list on Game Center");
 		

@@ -1,28 +1,36 @@
-// SKELETON
-using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
 using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// What the game asks of the platform it runs on. Answers come through the callback passed in.
+/// </summary>
 public interface IPlatformServices
 {
 	string GetPlatformName();
-	InstallInfos GetInstallInfosForItem(ulong id);
-	void SaveInCloud(string jsonSave, string p1);
-	List<ulong> GetItemsSubscribed();
-	void GetPlayerInfos(PlayerInfosCallback p0);
-	void SubmitScore(string p0, int p1);
-	void InvitePeopleOnFacebook();
-	void GetFriendList(PlayerFriendListCallback p0);
-	void SetGameStat(string p0, int p1, SetGameStatCallback p2);
-	void IncreaseGameState(string p0, int increaseBase, SetGameStatCallback p2);
+	bool hasBoughtTheGame();
+	void openTheReviewWindow();
 	void RefreshAndCheckStatut();
+	void GetPlayerInfos(PlayerInfosCallback callback);
+	Sprite GetPlayerIcon(string platformId);
+	void GetFriendList(PlayerFriendListCallback callback);
+	void GetGameStat(string gameStat, GetGameStatCallback callback);
+	void SetGameStat(string gameStat, int value, SetGameStatCallback callback);
+	void IncreaseGameState(string gameStat, int increment, SetGameStatCallback callback);
+	void SubmitScore(string leaderboard, int highScore);
+	void ShowLeaderboard(string leaderboard);
+	string LoadFromCloud(string fileName);
+	void SaveInCloud(string data, string fileName);
+	string ReadFromFile(string filename, StorageCallback storageCallback);
+	void SaveInFile(string json, string fileName, StorageCallback storageCallback);
+	void CreateItem(CreateItemCallback callback);
+	void UpdateItem(UpdateItemCallback callback, ulong itemId, string patchNotes, string content, string preview, string title, string description, List<string> tagList, string language);
+	void QueryItems(UpdateItemCallback callback);
+	List<ulong> GetItemsSubscribed();
+	InstallInfos GetInstallInfosForItem(ulong itemId);
+	void VoteForItem(ulong itemId, bool voteUp);
+	void GetVoteForItem(ulong itemId, GetUserVoteCallback callback);
+	void InvitePeopleOnFacebook();
+	bool IsScreenshotAvailableOnSocialNetwork(SocialNetworkType socialNetwork);
+	void ShareOnSocialNetwork(SocialNetworkType socialNetwork, string text, string url, Texture2D texture);
 }

@@ -1,18 +1,9 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class InfiniteDungeonMain
+public class InfiniteDungeonMain : MonoBehaviour
 {
-
+	void Awake()
+	{
+		PlayerModel.Instance.infiniteDungeonMain = this;
+	}
 }

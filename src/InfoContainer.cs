@@ -1,19 +1,40 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// A message shown for a few seconds, with an optional icon.
+/// </summary>
 public class InfoContainer : MonoBehaviour
 {
-	public virtual void showInfo(string p0) { throw new System.NotImplementedException("InfoContainer.showInfo"); }
-	public virtual void showInfo(string p0, string path1) { throw new System.NotImplementedException("InfoContainer.showInfo"); }
+	public Text infoText;
+	public Image infoImage;
+	public float displayDuration = 3f;
+
+	void Awake()
+	{
+		tag = "infoContainer";
+	}
+
+	public void showInfo(string info)
+	{
+		showInfo(info, null);
+	}
+
+	public void showInfo(string info, string iconPath)
+	{
+		infoText.text = info;
+		infoImage.gameObject.SetActive(iconPath != null);
+		if (iconPath != null)
+		{
+			infoImage.sprite = Resources.Load<Sprite>(iconPath);
+		}
+		gameObject.SetActive(true);
+		CancelInvoke("hide");
+		Invoke("hide", displayDuration);
+	}
+
+	public void hide()
+	{
+		gameObject.SetActive(false);
+	}
 }

@@ -1,23 +1,63 @@
-// SKELETON
-using System;
 using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// Items and counts of the Inventory section held by PlayerModel.
+/// </summary>
 public static class InventoryService
 {
-	public static void RemoveItem(int itemId) { throw new System.NotImplementedException("InventoryService.RemoveItem"); }
-	public static void fakeInventory() { throw new System.NotImplementedException("InventoryService.fakeInventory"); }
-	public static void AddNumberOfItem(int itemId, int number) { throw new System.NotImplementedException("InventoryService.AddNumberOfItem"); }
-	public static void RemoveNumberOfItem(int itemId, int number) { throw new System.NotImplementedException("InventoryService.RemoveNumberOfItem"); }
-	public static List<ItemInventory> GetItemsInInventory() { throw new System.NotImplementedException("InventoryService.GetItemsInInventory"); }
-	public static void AddItem(int itemId) { throw new System.NotImplementedException("InventoryService.AddItem"); }
+	public static List<ItemInventory> GetItemsInInventory()
+	{
+		return PlayerModel.Instance.inventory.itemList;
+	}
+
+	public static void AddItem(int itemId)
+	{
+		AddNumberOfItem(itemId, 1);
+	}
+
+	public static void RemoveItem(int itemId)
+	{
+		RemoveNumberOfItem(itemId, 1);
+	}
+
+	public static void AddNumberOfItem(int itemId, int number)
+	{
+		foreach (ItemInventory item in GetItemsInInventory())
+		{
+			if (item.itemId == itemId)
+			{
+				item.number += number;
+				return;
+			}
+		}
+		GetItemsInInventory().Add(new ItemInventory { itemId = itemId, number = number });
+	}
+
+	/// <summary>
+	/// A line that reaches 0 leaves the inventory; an item not held is ignored.
+	/// </summary>
+	public static void RemoveNumberOfItem(int itemId, int number)
+	{
+		ItemInventory item = GetItemsInInventory().Find(i => i.itemId == itemId);
+		if (item == null)
+		{
+			return;
+		}
+		item.number -= number;
+		if (item.number <= 0)
+		{
+			GetItemsInInventory().Remove(item);
+		}
+	}
+
+	/// <summary>
+	/// Ten of every item, for the demo dungeon builder.
+	/// </summary>
+	public static void fakeInventory()
+	{
+		foreach (Item item in GameModel.Instance.getAllItems())
+		{
+			AddNumberOfItem(item.item_id, 10);
+		}
+	}
 }

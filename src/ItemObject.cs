@@ -1,18 +1,14 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class ItemObject
+public class ItemObject : MonoBehaviour
 {
-	public virtual void loadItem(Item item) { throw new System.NotImplementedException("ItemObject.loadItem"); }
+	public Item item;
+	public Image image;
+
+	public void loadItem(Item item)
+	{
+		this.item = item;
+		image.sprite = Resources.Load<Sprite>(item.getSpriteName());
+	}
 }

@@ -1,19 +1,15 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
 public class ItemOnChar
 {
 	public int itemId;
-	public ItemOnChar(int p0, Place place) {}
+	public Place place;
+
+	public ItemOnChar()
+	{
+	}
+
+	public ItemOnChar(int itemId, Place place)
+	{
+		this.itemId = itemId;
+		this.place = place;
+	}
 }

@@ -1,22 +1,41 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
+/// <summary>
+/// Made-up teams for the trailer fights and the demo dungeon builder.
+/// </summary>
 public static class LevelDesignTestHelper
 {
-	public static void fakeTeamOnlyElian() { throw new System.NotImplementedException("LevelDesignTestHelper.fakeTeamOnlyElian"); }
-	public static Team fakeTeamTrailerInPyramides() { throw new System.NotImplementedException("LevelDesignTestHelper.fakeTeamTrailerInPyramides"); }
-	public static Team fakeTeamTrailerAgainstMelinda() { throw new System.NotImplementedException("LevelDesignTestHelper.fakeTeamTrailerAgainstMelinda"); }
-	public static Team fakeTeamTrailerFrankJungle() { throw new System.NotImplementedException("LevelDesignTestHelper.fakeTeamTrailerFrankJungle"); }
-	public static void fullTeamDemoDungeonBuilder() { throw new System.NotImplementedException("LevelDesignTestHelper.fullTeamDemoDungeonBuilder"); }
+	private static Team fakeTeam(int level, params int[] classeIds)
+	{
+		Team team = new Team();
+		for (int i = 0; i < classeIds.Length; i++)
+		{
+			team.warriorList.Add(new Warrior(classeIds[i], level, i));
+		}
+		return team;
+	}
+
+	public static Team fakeTeamTrailerFrankJungle()
+	{
+		return fakeTeam(12, 0, 1, 2, 3);
+	}
+
+	public static Team fakeTeamTrailerAgainstMelinda()
+	{
+		return fakeTeam(5, 0, 1, 2);
+	}
+
+	public static Team fakeTeamTrailerInPyramides()
+	{
+		return fakeTeam(18, 0, 1, 2, 3);
+	}
+
+	public static void fakeTeamOnlyElian()
+	{
+		PlayerModel.Instance.team = fakeTeam(1, 0);
+		PlayerModel.Instance.team.warriorList[0].position = 2;
+	}
+
+	public static void fullTeamDemoDungeonBuilder()
+	{
+		PlayerModel.Instance.team = fakeTeam(10, 0, 1, 2, 3);
+	}
 }

@@ -1,23 +1,61 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
+using System.IO;
 using LitJson;
+using UnityEngine;
 
+/// <summary>
+/// A save section stored as JSON under the subclass's STORAGE_FILE in persistentDataPath (and its backup folder).
+/// </summary>
 public class LocalDataObject
 {
-	public virtual void SaveInCloud() { throw new System.NotImplementedException("LocalDataObject.SaveInCloud"); }
-	public virtual void SaveInBackup() { throw new System.NotImplementedException("LocalDataObject.SaveInBackup"); }
-	public virtual void Delete() { throw new System.NotImplementedException("LocalDataObject.Delete"); }
-	public virtual string LoadFromBackup() { throw new System.NotImplementedException("LocalDataObject.LoadFromBackup"); }
-	public virtual string Load() { throw new System.NotImplementedException("LocalDataObject.Load"); }
-	public virtual void Save() { throw new System.NotImplementedException("LocalDataObject.Save"); }
+	static LocalDataObject()
+	{
+		// Ids over int range (workshop ids) are read back as long.
+		JsonMapper.RegisterImporter<long, ulong>(v => (ulong)v);
+	}
+
+	private string fileName()
+	{
+		return (string)GetType().GetField("STORAGE_FILE").GetValue(this);
+	}
+
+	private string path(string folder)
+	{
+		return Application.persistentDataPath + folder + "/" + fileName();
+	}
+
+	// A missing file reads as "{}", which maps to a fresh section.
+	private static string read(string file)
+	{
+		return File.Exists(file) ? File.ReadAllText(file) : "{}";
+	}
+
+	public string Load()
+	{
+		return read(path(""));
+	}
+
+	public string LoadFromBackup()
+	{
+		return read(path("/backup"));
+	}
+
+	public void Save()
+	{
+		File.WriteAllText(path(""), JsonMapper.ToJson(this));
+	}
+
+	public void SaveInBackup()
+	{
+		File.WriteAllText(path("/backup"), JsonMapper.ToJson(this));
+	}
+
+	public void Delete()
+	{
+		File.Delete(path(""));
+	}
+
+	public void SaveInCloud()
+	{
+		PlatformIntegrationManager.Instance.platformService.SaveInCloud(JsonMapper.ToJson(this), fileName());
+	}
 }

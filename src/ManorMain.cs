@@ -1,18 +1,19 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class ManorMain
+public class ManorMain : MonoBehaviour
 {
-	public virtual void launchLevel(int floor) { throw new System.NotImplementedException("ManorMain.launchLevel"); }
+	void Awake()
+	{
+		PlayerModel.Instance.manorMain = this;
+	}
+
+	/// <summary>
+	/// Starts the run of the selected manor on the given floor (1 to 5).
+	/// </summary>
+	public void launchLevel(int floor)
+	{
+		DungeonModel.Instance.manorLevel = floor;
+		DungeonService.BeginDungeon(DungeonModel.Instance.manorSelected);
+		SceneTransition.LoadScene("ExplorationScene");
+	}
 }

@@ -1,20 +1,12 @@
-// SKELETON
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class MatchAcceptService
+/// <summary>
+/// Accepts the match the friend proposed; the answer is a FriendMatchAcceptObject.
+/// </summary>
+public class MatchAcceptService : WebService
 {
-	public string response;
-	public virtual void Start() { throw new System.NotImplementedException("MatchAcceptService.Start"); }
-	public MatchAcceptService(Action matchAcceptSuccess, Action matchAcceptFailed, string deviceId, Platform platform) {}
+	public MatchAcceptService(Action success, Action failure, string deviceId, Platform platform)
+		: base(success, failure, "/matches/accept", new { deviceId, platform = (int)platform })
+	{
+	}
 }

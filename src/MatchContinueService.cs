@@ -1,20 +1,12 @@
-// SKELETON
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class MatchContinueService
+/// <summary>
+/// Plays one's turn of a running match; the answer is a FriendMatchAcceptObject.
+/// </summary>
+public class MatchContinueService : WebService
 {
-	public string response;
-	public virtual void Start() { throw new System.NotImplementedException("MatchContinueService.Start"); }
-	public MatchContinueService(Action matchAcceptSuccess, Action matchAcceptFailed, string deviceId, Platform platform, int matchId) {}
+	public MatchContinueService(Action success, Action failure, string deviceId, Platform platform, int matchId)
+		: base(success, failure, "/matches/continue", new { deviceId, platform = (int)platform, matchId })
+	{
+	}
 }

@@ -1,20 +1,9 @@
-// SKELETON
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class MatchPropositionService
+public class MatchPropositionService : WebService
 {
-	public string response;
-	public virtual void Start() { throw new System.NotImplementedException("MatchPropositionService.Start"); }
-	public MatchPropositionService(Action matchPropositionSuccess, Action matchPropositionFailed, string deviceId, Platform platform, GameMode gameMode) {}
+	public MatchPropositionService(Action success, Action failure, string deviceId, Platform platform, GameMode gameMode)
+		: base(success, failure, "/matches/propose", new { deviceId, platform = (int)platform, gameMode = (int)gameMode })
+	{
+	}
 }

@@ -1,19 +1,9 @@
-// SKELETON
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class MatchRefuseService
+public class MatchRefuseService : WebService
 {
-	public MatchRefuseService(Action matchRefusalSuccess, Action matchRefusalFailed, string deviceId, Platform platform) {}
-	public virtual void Start() { throw new System.NotImplementedException("MatchRefuseService.Start"); }
+	public MatchRefuseService(Action success, Action failure, string deviceId, Platform platform)
+		: base(success, failure, "/matches/refuse", new { deviceId, platform = (int)platform })
+	{
+	}
 }

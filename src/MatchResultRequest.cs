@@ -1,24 +1,22 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
 namespace SydatiaWrapper
 {
+/// <summary>
+/// The end of one's turn in a friend match: who sent it, the match, the result and the team that explored.
+/// </summary>
 public class MatchResultRequest
 {
-	public Team team;
-	public int result;
-	public virtual void fillWithOnlineProfile(OnlineProfile onlineProfile) { throw new System.NotImplementedException("MatchResultRequest.fillWithOnlineProfile"); }
+	public string deviceId;
+	public string secretKey;
+	public Platform platform;
 	public int matchId;
+	public int result;
+	public Team team;
+
+	public void fillWithOnlineProfile(OnlineProfile onlineProfile)
+	{
+		deviceId = onlineProfile.deviceId;
+		secretKey = onlineProfile.secretKey;
+		platform = onlineProfile.platform;
+	}
 }
 }

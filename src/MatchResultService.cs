@@ -1,22 +1,21 @@
-// SKELETON
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
 using LitJson;
 
 namespace SydatiaWrapper
 {
-public class MatchResultService
+public class MatchResultService : WebService
 {
-	public virtual void Start() { throw new System.NotImplementedException("MatchResultService.Start"); }
-	public MatchResultService(Action saveSuccess, Action saveError, MatchResultRequest dungeonResult2, bool p3) {}
+	private MatchResultRequest matchResult;
+
+	public MatchResultService(Action success, Action failure, MatchResultRequest matchResult, bool p3)
+		: base(success, failure, "/matches/result", null)
+	{
+		this.matchResult = matchResult;
+	}
+
+	protected override string Body()
+	{
+		return JsonMapper.ToJson(matchResult);
+	}
 }
 }

@@ -1,19 +1,25 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// A left-menu button: locked, it can't be clicked and shows its lock.
+/// </summary>
 public class MenuButton : MonoBehaviour
 {
 	public bool isLocked;
-	public virtual void Start() { throw new System.NotImplementedException("MenuButton.Start"); }
+	public GameObject lockImage;
+
+	public void Start()
+	{
+		LateUpdate();
+	}
+
+	void LateUpdate()
+	{
+		GetComponent<Button>().interactable = !isLocked;
+		if (lockImage != null)
+		{
+			lockImage.SetActive(isLocked);
+		}
+	}
 }

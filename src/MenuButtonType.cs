@@ -1,18 +1,1 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
-public class MenuButtonType
-{
-
-}
+public enum MenuButtonType { CAMPAIGN, CRAFT, SHOP, BUILDER, FRIENDS, ARENA, PROFILE, SETTINGS, OTHER }

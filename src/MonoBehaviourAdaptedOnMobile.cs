@@ -1,18 +1,17 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// Scales the element up on mobile, where the screen is small.
+/// </summary>
 public class MonoBehaviourAdaptedOnMobile : MonoBehaviour
 {
-	public virtual void Start() { throw new System.NotImplementedException("MonoBehaviourAdaptedOnMobile.Start"); }
+	public float mobileScale = 1.2f;
+
+	public void Start()
+	{
+		if (DevUtils.isMobile())
+		{
+			transform.localScale = new Vector3(mobileScale, mobileScale, 1);
+		}
+	}
 }

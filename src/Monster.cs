@@ -1,24 +1,21 @@
-// SKELETON
-using System;
 using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// spellList holds positions in GameModel's spell list; a monster needs one without cost to
+/// attack, unless it is an obstacle.
+/// </summary>
 public class Monster
 {
-	public int threat;
-	public bool isAnObstacle;
-	public List<int> spellList;
-	public List<int> effectResistanceList;
-	public List<DropRate> dropRateList;
-	public virtual string getFaceName() { throw new System.NotImplementedException("Monster.getFaceName"); }
 	public string name;
+	public int threat;
+	public bool isBoss;
+	public bool isAnObstacle;
+	public List<int> spellList = new List<int>();
+	public List<int> effectResistanceList = new List<int>();
+	public List<DropRate> dropRateList = new List<DropRate>();
+
+	public string getFaceName()
+	{
+		return "sprites/monsters/" + name;
+	}
 }

@@ -1,21 +1,22 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class MyDungeonPrefab
+/// <summary>
+/// Row of a dungeon of the player: its name, edit button and the size, threat and trap count of its rooms.
+/// </summary>
+public class MyDungeonPrefab : MonoBehaviour
 {
-	public virtual void refreshDungeonInfos() { throw new System.NotImplementedException("MyDungeonPrefab.refreshDungeonInfos"); }
+	public Text nameText;
+	public Text sizeText;
+	public Text threatText;
+	public Text trapText;
 	public Button editButton;
 	public DungeonCreated dungeonCreated;
-	public Text nameText;
+
+	public void refreshDungeonInfos()
+	{
+		sizeText.text = Strings.Get(dungeonCreated.refreshSize().ToString()) + " (" + dungeonCreated.dungeon.roomList.Count + ")";
+		threatText.text = string.Empty + dungeonCreated.dungeon.getThreat();
+		trapText.text = string.Empty + dungeonCreated.dungeon.getNumberOfTraps();
+	}
 }

@@ -1,19 +1,27 @@
-// SKELETON
-using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// The team window of the menus: the five team slots and the bench.
+/// </summary>
 public class MyTeamModal : MonoBehaviour
 {
-	public virtual void showWithAnimation() { throw new System.NotImplementedException("MyTeamModal.showWithAnimation"); }
-	public virtual void loadTeam() { throw new System.NotImplementedException("MyTeamModal.loadTeam"); }
+	public List<CharMenuInfo> charMenuInfoList;
+	public BenchManager benchManager;
+
+	public void loadTeam()
+	{
+		List<Warrior> warriors = PlayerModel.Instance.team.warriorList;
+		for (int i = 0; i < charMenuInfoList.Count; i++)
+		{
+			charMenuInfoList[i].loadWithWarrior(i < warriors.Count ? warriors[i] : null);
+		}
+		benchManager.loadBench();
+	}
+
+	public void showWithAnimation()
+	{
+		gameObject.SetActive(true);
+		GetComponent<Animator>().SetTrigger("show");
+	}
 }

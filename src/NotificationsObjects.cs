@@ -1,19 +1,7 @@
-// SKELETON
-using System;
 using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
 public class NotificationsObjects
 {
-	public List<FriendMatchRequest> matchRequests;
 	public List<FriendInvitation> invitations;
+	public List<FriendMatchRequest> matchRequests;
 }

@@ -1,21 +1,12 @@
-// SKELETON
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class NotificationsService
+/// <summary>
+/// Loads the pending invitations and running matches of the local player.
+/// </summary>
+public class NotificationsService : WebService
 {
-	public string response;
-	public virtual bool Update() { throw new System.NotImplementedException("NotificationsService.Update"); }
-	public virtual void Start() { throw new System.NotImplementedException("NotificationsService.Start"); }
-	public NotificationsService(Action p0, Action p1) {}
+	public NotificationsService(Action success, Action failure)
+		: base(success, failure, "/notifications", new { })
+	{
+	}
 }

@@ -1,22 +1,46 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
+using UnityEngine.EventSystems;
 
-public class ObjectInOverlay
+/// <summary>
+/// A UI object on an overlay canvas, where Unity sends no OnMouse messages: OnMouseOver runs each
+/// frame while the pointer is over it and OnMouseExit when it leaves.
+/// </summary>
+public class ObjectInOverlay : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 {
-	public virtual void Update() { throw new System.NotImplementedException("ObjectInOverlay.Update"); }
-	public virtual void OnMouseExit() { throw new System.NotImplementedException("ObjectInOverlay.OnMouseExit"); }
-	public virtual void OnMouseOver() { throw new System.NotImplementedException("ObjectInOverlay.OnMouseOver"); }
-	public virtual void OnRightClick() { throw new System.NotImplementedException("ObjectInOverlay.OnRightClick"); }
-	public virtual void OnMouseUp() { throw new System.NotImplementedException("ObjectInOverlay.OnMouseUp"); }
+	private bool isPointerOver;
+
+	public void OnPointerEnter(PointerEventData eventData)
+	{
+		isPointerOver = true;
+	}
+
+	public void OnPointerExit(PointerEventData eventData)
+	{
+		isPointerOver = false;
+		OnMouseExit();
+	}
+
+	public void Update()
+	{
+		if (isPointerOver)
+		{
+			OnMouseOver();
+		}
+	}
+
+	public virtual void OnMouseOver()
+	{
+	}
+
+	public virtual void OnMouseExit()
+	{
+	}
+
+	public virtual void OnMouseUp()
+	{
+	}
+
+	public virtual void OnRightClick()
+	{
+	}
 }

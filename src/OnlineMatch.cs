@@ -1,20 +1,21 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
+/// <summary>
+/// The friend match being played: the friend's dungeon is the one to explore.
+/// </summary>
 public class OnlineMatch
 {
 	public int matchId;
+	public GameMode gameMode;
+	public Friend friend;
 	public bool alreadySaved;
-	public OnlineMatch(int matchId, GameMode selectedGameMode, Friend friendSelectedToChallenge) {}
+
+	public OnlineMatch()
+	{
+	}
+
+	public OnlineMatch(int matchId, GameMode gameMode, Friend friend)
+	{
+		this.matchId = matchId;
+		this.gameMode = gameMode;
+		this.friend = friend;
+	}
 }

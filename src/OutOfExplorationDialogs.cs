@@ -1,18 +1,15 @@
-// SKELETON
-using System;
 using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
 public static class OutOfExplorationDialogs
 {
-	public static Dialog getDialogForManor() { throw new System.NotImplementedException("OutOfExplorationDialogs.getDialogForManor"); }
+	/// <summary>
+	/// The first key gives the dialog id MANOR_DIALOG, the one QuestDetailWindow marks as viewed.
+	/// </summary>
+	public static Dialog getDialogForManor()
+	{
+		Dialog dialog = new Dialog();
+		dialog.dialogSentenceList.Add(new DialogSentence(0, "char_0_face", "MANOR_DIALOG_1", null, false));
+		dialog.dialogSentenceList.Add(new DialogSentence(1, "char_1_face", "MANOR_DIALOG_2", null, false));
+		return dialog;
+	}
 }

@@ -1,21 +1,13 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
 public class PlatformFriend
 {
-	public Sprite iconSprite;
 	public string platformId;
-	public PlatformFriend(string friendId) {}
+	public Sprite iconSprite;
 	public PlatformFriendOnlineState status;
+
+	public PlatformFriend(string friendId)
+	{
+		platformId = friendId;
+	}
 }

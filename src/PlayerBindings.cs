@@ -1,21 +1,23 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 using BindingsExample;
-using InControl;
 
+/// <summary>
+/// The game's gamepad and keyboard actions, created with their default bindings on first use.
+/// </summary>
 public class PlayerBindings
 {
-	public static PlayerBindings Instance;
-	public PlayerActions bindings;
+	private static PlayerBindings instance;
+
+	public PlayerActions bindings = PlayerActions.CreateWithDefaultBindings();
+
+	public static PlayerBindings Instance
+	{
+		get
+		{
+			if (instance == null)
+			{
+				instance = new PlayerBindings();
+			}
+			return instance;
+		}
+	}
 }

@@ -1,19 +1,24 @@
-// SKELETON
 using System;
 using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
 public class PlayerFriendListCallback
 {
-	public PlayerFriendListCallback(Action<List<PlatformFriend>> p0, Action<string> p1) {}
-	public virtual void success(List<PlatformFriend> friends) { throw new System.NotImplementedException("PlayerFriendListCallback.success"); }
+	Action<List<PlatformFriend>> onSuccess;
+	Action<string> onError;
+
+	public PlayerFriendListCallback(Action<List<PlatformFriend>> success, Action<string> error)
+	{
+		onSuccess = success;
+		onError = error;
+	}
+
+	public void success(List<PlatformFriend> friends)
+	{
+		onSuccess(friends);
+	}
+
+	public void error(string message)
+	{
+		onError(message);
+	}
 }

@@ -1,20 +1,23 @@
-// SKELETON
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
 public class PlayerInfosCallback
 {
-	public PlayerInfosCallback(Action<PlayerInfos> p0, Action<string> p1) {}
-	public virtual void success(PlayerInfos info) { throw new System.NotImplementedException("PlayerInfosCallback.success"); }
-	public virtual void error(string p0) { throw new System.NotImplementedException("PlayerInfosCallback.error"); }
+	Action<PlayerInfos> onSuccess;
+	Action<string> onError;
+
+	public PlayerInfosCallback(Action<PlayerInfos> success, Action<string> error)
+	{
+		onSuccess = success;
+		onError = error;
+	}
+
+	public void success(PlayerInfos info)
+	{
+		onSuccess(info);
+	}
+
+	public void error(string message)
+	{
+		onError(message);
+	}
 }

@@ -1,23 +1,56 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
+/// <summary>
+/// Campaign progress kept in the Player section: a quest is finished once it has a QuestFinished entry.
+/// </summary>
 public static class PlayerService
 {
-	public static void unlockIcon(int icon1) { throw new System.NotImplementedException("PlayerService.unlockIcon"); }
-	public static int getPourcentAchievedForQuest(int number) { throw new System.NotImplementedException("PlayerService.getPourcentAchievedForQuest"); }
-	public static void eraseAllDatas() { throw new System.NotImplementedException("PlayerService.eraseAllDatas"); }
-	public static bool hasFinishQuest(int questId) { throw new System.NotImplementedException("PlayerService.hasFinishQuest"); }
-	public static QuestFinished getQuestFinishedInformation(int number) { throw new System.NotImplementedException("PlayerService.getQuestFinishedInformation"); }
-	public static void saveQuestFinished(QuestFinished p0) { throw new System.NotImplementedException("PlayerService.saveQuestFinished"); }
+	public static QuestFinished getQuestFinishedInformation(int number)
+	{
+		QuestFinished questFinished = PlayerModel.Instance.player.questFinishedList.Find(q => q.questId == number);
+		return questFinished ?? new QuestFinished(number, 0);
+	}
+
+	public static int getPourcentAchievedForQuest(int number)
+	{
+		return getQuestFinishedInformation(number).pourcentAchieved;
+	}
+
+	public static bool hasFinishQuest(int questId)
+	{
+		return PlayerModel.Instance.player.questFinishedList.Exists(q => q.questId == questId);
+	}
+
+	/// <summary>
+	/// Keeps the best percentage reached for the quest.
+	/// </summary>
+	public static void saveQuestFinished(QuestFinished questFinished)
+	{
+		QuestFinished old = PlayerModel.Instance.player.questFinishedList.Find(q => q.questId == questFinished.questId);
+		if (old == null)
+		{
+			PlayerModel.Instance.player.questFinishedList.Add(questFinished);
+		}
+		else if (questFinished.pourcentAchieved > old.pourcentAchieved)
+		{
+			old.pourcentAchieved = questFinished.pourcentAchieved;
+		}
+		PlayerModel.Instance.player.Save();
+	}
+
+	public static void unlockIcon(int icon)
+	{
+		if (!PlayerModel.Instance.player.unlockedIconList.Contains(icon))
+		{
+			PlayerModel.Instance.player.unlockedIconList.Add(icon);
+			PlayerModel.Instance.player.Save();
+		}
+	}
+
+	/// <summary>
+	/// Deletes the saved sections and starts a new game in their place.
+	/// </summary>
+	public static void eraseAllDatas()
+	{
+		PlayerModel.Instance.reset();
+		PlayerModel.Instance.FirstInitialization();
+	}
 }

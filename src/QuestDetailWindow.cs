@@ -281,9 +281,7 @@ public class QuestDetailWindow : MonoBehaviour {
 		//If we have a dialog and the dialog has not been previously seen, launch dialog!
 		if (selectedQuest.dialog != null && !PlayerModel.Instance.player.dialogAlreadyViewed.Contains(selectedQuest.dialog.getDialogId())) {
 			dialogContainer.SetActive(true);
-			// The callback is the parameterless overload, so a run started after a dialog starts
-			// with isHeroic false.
-			dialogContainer.GetComponent<DialogModal>().endDialogAction = launchQuestAfterDialog;
+			dialogContainer.GetComponent<DialogModal>().endDialogAction = () => launchQuestAfterDialog(isHeroic);
 
 			dialogContainer.GetComponent<DialogModal>().loadDialog(selectedQuest.dialog, infoContainer);
 			PlayerModel.Instance.player.dialogAlreadyViewed.Add(selectedQuest.dialog.getDialogId());
@@ -294,7 +292,7 @@ public class QuestDetailWindow : MonoBehaviour {
 		//Display manor dialog for first time in the game
 		if (selectedQuest.isManor && !PlayerModel.Instance.player.dialogAlreadyViewed.Contains("MANOR_DIALOG")) {
 			dialogContainer.SetActive(true);
-			dialogContainer.GetComponent<DialogModal>().endDialogAction = launchQuestAfterDialog;
+			dialogContainer.GetComponent<DialogModal>().endDialogAction = () => launchQuestAfterDialog(isHeroic);
 			dialogContainer.GetComponent<DialogModal>().loadDialog(OutOfExplorationDialogs.getDialogForManor(), infoContainer);
 			PlayerModel.Instance.player.dialogAlreadyViewed.Add("MANOR_DIALOG");
 			PlayerModel.Instance.player.Save();
@@ -304,9 +302,6 @@ public class QuestDetailWindow : MonoBehaviour {
 		launchQuestAfterDialog(isHeroic);
 	}
 
-	private void launchQuestAfterDialog() {
-		launchQuestAfterDialog(false);
-	}
 	private void launchQuestAfterDialog(bool isHeroic) {
 		// The quest list is indexed by selectedQuest.number. Manor and infinite runs always reset
 		// isHeroic to false.

@@ -241,8 +241,10 @@ public class ResourcesTests
 			}
 			bool foundAttack = false;
 			foreach (int idx in m.spellList) {
-				// ElementAt throws on an out-of-range index. Since this check runs before
-				// getListOfMonsterWithBadSpell in TestsMain, a bad index stops Start here.
+				// A bad index is left to getListOfMonsterWithBadSpell, which runs next.
+				if (GameModel.Instance.spellList.Count <= idx) {
+					continue;
+				}
 				Spell spell = GameModel.Instance.spellList.ElementAt (idx);
 				// A spell with no cost counts as a base attack; one is enough.
 				if (!spell.hasAnyCost ()) {

@@ -1,18 +1,7 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
-public class RouletteMain
+public class RouletteMain : GenericScene
 {
-
+	void Start()
+	{
+		PlayerModel.Instance.rouletteScene = this;
+	}
 }

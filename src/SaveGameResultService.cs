@@ -1,22 +1,22 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
 using LitJson;
 
 namespace SydatiaWrapper
 {
-public class SaveGameResultService
+/// <summary>
+/// Saves the result of an arena dungeon left before its end.
+/// </summary>
+public class SaveGameResultService : WebService
 {
-	public virtual void Start() { throw new System.NotImplementedException("SaveGameResultService.Start"); }
 	public DungeonResult dungeonResult;
+
+	public SaveGameResultService()
+		: base(null, null, "/games/result", null)
+	{
+	}
+
+	protected override string Body()
+	{
+		return JsonMapper.ToJson(dungeonResult);
+	}
 }
 }

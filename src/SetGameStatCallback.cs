@@ -1,19 +1,23 @@
-// SKELETON
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
 public class SetGameStatCallback
 {
-	public virtual void success(int value) { throw new System.NotImplementedException("SetGameStatCallback.success"); }
-	public SetGameStatCallback(Action<object> p0, Action<object> p1) {}
+	Action<object> onSuccess;
+	Action<object> onError;
+
+	public SetGameStatCallback(Action<object> success, Action<object> error)
+	{
+		onSuccess = success;
+		onError = error;
+	}
+
+	public void success(int value)
+	{
+		onSuccess(value);
+	}
+
+	public void error(string message)
+	{
+		onError(message);
+	}
 }

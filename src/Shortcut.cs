@@ -1,18 +1,10 @@
-// SKELETON
-using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
 public static class Shortcut
 {
-	public static List<KeyCode> CTRL_KEYS;
+	/// <summary>
+	/// Modifiers: a shortcut starting with one of them is told apart by its second key.
+	/// </summary>
+	public static List<KeyCode> CTRL_KEYS = new List<KeyCode> { KeyCode.LeftShift, KeyCode.LeftControl, KeyCode.RightControl };
 }

@@ -1,20 +1,19 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
 using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class Spell
+/// <summary>
+/// Life, mana and stamina are what casting costs.
+/// </summary>
+public class Spell : ObjectWithCaract
 {
-	public virtual string getSpriteName() { throw new System.NotImplementedException("Spell.getSpriteName"); }
-	public virtual bool hasAnyCost() { throw new System.NotImplementedException("Spell.hasAnyCost"); }
 	public string name;
+
+	public bool hasAnyCost()
+	{
+		return life != 0 || mana != 0 || stamina != 0;
+	}
+
+	public string getSpriteName()
+	{
+		return "sprites/spells/" + name;
+	}
 }

@@ -1,18 +1,7 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
-public class SplashMain
+public class SplashMain : GenericScene
 {
-
+	void Start()
+	{
+		PlayerModel.Instance.splashMain = this;
+	}
 }

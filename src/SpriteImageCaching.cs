@@ -1,18 +1,21 @@
-// SKELETON
-using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// A scene's sprites by Resources path, each loaded once.
+/// </summary>
 public class SpriteImageCaching
 {
-	public virtual Sprite GetSprite(string p0) { throw new System.NotImplementedException("SpriteImageCaching.GetSprite"); }
+	private Dictionary<string, Sprite> spriteByPath = new Dictionary<string, Sprite>();
+
+	public Sprite GetSprite(string path)
+	{
+		Sprite sprite;
+		if (!spriteByPath.TryGetValue(path, out sprite))
+		{
+			sprite = Resources.Load<Sprite>(path);
+			spriteByPath[path] = sprite;
+		}
+		return sprite;
+	}
 }

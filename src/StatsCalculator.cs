@@ -1,18 +1,29 @@
-// SKELETON
-using System;
 using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
 public static class StatsCalculator
 {
-	public static string getTextInfoForCaract(string caract, int value, bool showReductionInPourcent, List<EffectApplied> effectAppliedList) { throw new System.NotImplementedException("StatsCalculator.getTextInfoForCaract"); }
+	/// <summary>
+	/// The value with the applied effects on that characteristic added; a lowering can also be shown
+	/// in percent of the value, e.g. 10 lowered by 3 gives "7 (-30%)".
+	/// </summary>
+	public static string getTextInfoForCaract(string caract, int value, bool showReductionInPourcent, List<EffectApplied> effectAppliedList)
+	{
+		int bonus = 0;
+		if (effectAppliedList != null)
+		{
+			foreach (EffectApplied effectApplied in effectAppliedList)
+			{
+				if (effectApplied.caract == caract)
+				{
+					bonus += effectApplied.value;
+				}
+			}
+		}
+		string text = (value + bonus).ToString();
+		if (showReductionInPourcent && bonus < 0 && value > 0)
+		{
+			text += " (" + (bonus * 100 / value) + "%)";
+		}
+		return text;
+	}
 }

@@ -15,7 +15,8 @@ public class SteamAnalyticService : MonoBehaviour
 		Debug.Log("### SendOtherOwnedGamesWithMoreThan5HoursPlayed ###");
 		PlatformIntegrationManager.Instance.platformService.GetPlayerInfos(new PlayerInfosCallback((PlayerInfos playerInfos) => {
 			string apiKey = "YOUR_STEAM_WEB_API_KEY";
-			string url = "https://api.steampowered.com/IPlayerService/GetOwnedGames/v0001/?key="+apiKey+"&steamid="+playerInfos.platformId+"&include_appinfo=1";
+			// The Steam Web API address is a setting (STEAM_WEB_API_URL), by default this machine.
+			string url = (Environment.GetEnvironmentVariable("STEAM_WEB_API_URL") ?? "http://127.0.0.1:5080") + "/IPlayerService/GetOwnedGames/v0001/?key="+apiKey+"&steamid="+playerInfos.platformId+"&include_appinfo=1";
 			// The key is masked before the URL is logged.
 			Debug.Log("url = " + url.Replace(apiKey, "***"));
 			WWW www = new WWW(url);

@@ -1,18 +1,22 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
 public static class SupportedResolutionUtils
 {
-	public static SupportedResolution GetTheBestResolution() { throw new System.NotImplementedException("SupportedResolutionUtils.GetTheBestResolution"); }
+	private static readonly int[,] RESOLUTIONS = { { 1280, 720 }, { 1366, 768 }, { 1600, 900 }, { 1920, 1080 }, { 2560, 1440 } };
+
+	/// <summary>
+	/// The largest supported resolution that fits the screen, else the smallest one.
+	/// </summary>
+	public static SupportedResolution GetTheBestResolution()
+	{
+		int best = 0;
+		for (int i = 1; i < RESOLUTIONS.GetLength(0); i++)
+		{
+			if (RESOLUTIONS[i, 0] <= Screen.width && RESOLUTIONS[i, 1] <= Screen.height)
+			{
+				best = i;
+			}
+		}
+		return new SupportedResolution { width = RESOLUTIONS[best, 0], height = RESOLUTIONS[best, 1] };
+	}
 }

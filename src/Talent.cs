@@ -1,20 +1,13 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
-
+/// <summary>
+/// A talent of one class (linkToChar, stamped at load). Each level gives bonus to caract
+/// ("skillLife", "skillMana"...) of skill skillId; a talent with no caract unlocks that skill.
+/// </summary>
 public class Talent
 {
 	public int talentId;
 	public string charNameForPicturePath;
 	public int linkToChar;
+	public int skillId;
+	public string caract;
+	public int bonus;
 }

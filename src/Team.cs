@@ -1,19 +1,15 @@
-// SKELETON
-using System;
 using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
 public class Team : LocalDataObject
 {
-	public virtual void refreshAllNeededInfo() { throw new System.NotImplementedException("Team.refreshAllNeededInfo"); }
-	public List<Warrior> warriorList;
+	public string STORAGE_FILE = "team.json";
+	public List<Warrior> warriorList = new List<Warrior>();
+
+	public void refreshAllNeededInfo()
+	{
+		foreach (Warrior warrior in warriorList)
+		{
+			warrior.RefreshStats();
+		}
+	}
 }

@@ -1,18 +1,16 @@
-// SKELETON
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// A help's button in the help overlay works while a help is open; one outside the overlay works only
+/// while none is.
+/// </summary>
 public class TutoButton : MonoBehaviour
 {
 	public bool notInOverlay;
+
+	void LateUpdate()
+	{
+		GetComponent<Button>().interactable = notInOverlay != RaycastDetector.isAnyHelpOpen();
+	}
 }

@@ -7,7 +7,7 @@ public class UnityCachePrefab : MonoBehaviour
 {
     public static UnityCachePrefab instance;
 
-    public GameObject menu;
+    [System.NonSerialized] public GameObject menu;
     public GameObject charDetailWindow;
 
     public UnityCachePrefab()
@@ -16,6 +16,7 @@ public class UnityCachePrefab : MonoBehaviour
 
     private void Awake()
     {
+        instance = this;
         UnityEngine.Object.DontDestroyOnLoad(instance);
         UnityEngine.Object.DontDestroyOnLoad(gameObject);
     }

@@ -1,18 +1,24 @@
-// SKELETON
-using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class Unk_ExplorationMain_explorationMap
+/// <summary>
+/// The exploration grid: one Cell a room of the current dungeon, made when first asked for. The
+/// cell of an empty position has roomIndex -1.
+/// </summary>
+public class Unk_ExplorationMain_explorationMap : MonoBehaviour
 {
-	public virtual Cell getCellAtPos(int posX, int posY) { throw new System.NotImplementedException("Unk_ExplorationMain_explorationMap.getCellAtPos"); }
+	private List<Cell> cellList = new List<Cell>();
+
+	public Cell getCellAtPos(int posX, int posY)
+	{
+		int roomIndex = DungeonModel.Instance.dungeon.roomList.IndexOf(DungeonModel.Instance.getRoomAtPos(posX, posY));
+		Cell cell = cellList.Find(c => c.roomIndex == roomIndex);
+		if (cell == null) {
+			cell = new GameObject("Cell " + posX + "/" + posY).AddComponent<Cell>();
+			cell.transform.SetParent(transform);
+			cell.roomIndex = roomIndex;
+			cellList.Add(cell);
+		}
+		return cell;
+	}
 }

@@ -1,18 +1,17 @@
-// SKELETON
 using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
+/// <summary>
+/// Vote widget of a workshop item; newVote is called back with the player's new vote and the old one.
+/// </summary>
 public class VoteContainer : MonoBehaviour
 {
-	public virtual void LoadForWorkshopId(ulong id, Action<bool, OldVote> newVote) { throw new System.NotImplementedException("VoteContainer.LoadForWorkshopId"); }
+	public ulong workshopId;
+	public Action<bool, OldVote> newVote;
+
+	public void LoadForWorkshopId(ulong id, Action<bool, OldVote> newVote)
+	{
+		workshopId = id;
+		this.newVote = newVote;
+	}
 }

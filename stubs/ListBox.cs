@@ -1,23 +1,24 @@
-// SKELETON
+// Stand-in for the ListBox widget plug-in: its options as data; selecting one sets the value and calls
+// onValueChanged.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using SydatiaWrapper;
-using GenericSave;
-using County.Hero.Player.Models;
-using County.Hero.Store.Models;
-using County.Game.Common;
-using County.Hero.Dungeons;
-using FacebookFriendsParsing;
-using LitJson;
 
-public class ListBox
+public class ListBox : MonoBehaviour
 {
-	public int valueInt;
-	public virtual void SetSelectedIndex(int startIndex) { throw new System.NotImplementedException("ListBox.SetSelectedIndex"); }
-	public Action<ListBox> onValueChanged;
-	public Sprite[] optionSprites;
-	public string[] optionStrings;
 	public int[] optionInts;
+	public string[] optionStrings;
+	public Sprite[] optionSprites;
+	public Action<ListBox> onValueChanged;
+	public int selectedIndex;
+	public int valueInt;
+
+	public void SetSelectedIndex(int index)
+	{
+		selectedIndex = index;
+		valueInt = optionInts[index];
+		if (onValueChanged != null)
+		{
+			onValueChanged(this);
+		}
+	}
 }

@@ -1,21 +1,24 @@
-// SKELETON
-using System;
-using System.Collections;
-using System.Collections.Generic;
+// Stand-in for Stan's Assets' SA.Common.Pattern.Singleton: the one component of its type, created on a new
+// GameObject on first use.
 using UnityEngine;
-using UnityEngine.Events;
-using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-using InControl;
-using Steamworks;
-using SA.Common.Models;
-using Object = UnityEngine.Object;
 
 namespace SA.Common.Pattern
 {
-public class Singleton<T> : MonoBehaviour
+public abstract class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 {
-	public static T Instance;
+	static T instance;
+
+	public static T Instance
+	{
+		get
+		{
+			if (instance == null)
+			{
+				instance = new GameObject(typeof(T).Name).AddComponent<T>();
+				DontDestroyOnLoad(instance.gameObject);
+			}
+			return instance;
+		}
+	}
 }
 }

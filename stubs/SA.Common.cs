@@ -1,27 +1,25 @@
-// SKELETON
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.Events;
-using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-using InControl;
-using Steamworks;
-using SA.Common.Models;
-using Object = UnityEngine.Object;
-
+// Stand-in for Stan's Assets' SA.Common.Models: the result of a plug-in call, failed when it carries an error.
 namespace SA.Common.Models
 {
 public class Error
 {
 	public string Message;
+
+	public Error(string message)
+	{
+		Message = message;
+	}
 }
 
 public class Result
 {
-	public bool IsSucceeded;
 	public Error Error;
+
+	public Result(Error error = null)
+	{
+		Error = error;
+	}
+
+	public bool IsSucceeded => Error == null;
 }
 }

@@ -1,71 +1,99 @@
-// SKELETON
-using System;
-using System.Collections;
-using System.Collections.Generic;
+// Stand-in for Steamworks.NET with Steam not running: no DLC installed, overlay and shutdown only logged,
+// every call result answered at once as an I/O failure with an empty result.
 using UnityEngine;
-using UnityEngine.Events;
-using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-using InControl;
-using Steamworks;
-using SA.Common.Models;
-using Object = UnityEngine.Object;
 
 namespace Steamworks
 {
 public struct AppId_t
 {
-	public AppId_t(uint p0) {}
-}
+	public uint m_AppId;
 
-public class CallResult<T>
-{
-	public static CallResult<T> Create(CallResult<T>.APIDispatchDelegate func = null) { throw new System.NotImplementedException("CallResult<T>.Create"); }
-	public virtual void Set(SteamAPICall_t hAPICall, CallResult<T>.APIDispatchDelegate func = null) { throw new System.NotImplementedException("CallResult<T>.Set"); }
-	public delegate void APIDispatchDelegate(T param, bool bIOFailure);
+	public AppId_t(uint value)
+	{
+		m_AppId = value;
+	}
 }
 
 public struct PublishedFileId_t
 {
-	public PublishedFileId_t(ulong id) {}
-}
+	public ulong m_PublishedFileId;
 
-public static class SteamAPI
-{
-	public static void Shutdown() { throw new System.NotImplementedException("SteamAPI.Shutdown"); }
+	public PublishedFileId_t(ulong value)
+	{
+		m_PublishedFileId = value;
+	}
 }
 
 public struct SteamAPICall_t
 {
-
-}
-
-public static class SteamApps
-{
-	public static bool BIsDlcInstalled(AppId_t p0) { throw new System.NotImplementedException("SteamApps.BIsDlcInstalled"); }
-}
-
-public static class SteamFriends
-{
-	public static void ActivateGameOverlayToWebPage(string p0) { throw new System.NotImplementedException("SteamFriends.ActivateGameOverlayToWebPage"); }
-}
-
-public static class SteamUGC
-{
-	public static SteamAPICall_t RequestUGCDetails(PublishedFileId_t nPublishedFileID, uint unMaxAgeSeconds) { throw new System.NotImplementedException("SteamUGC.RequestUGCDetails"); }
 }
 
 public struct SteamUGCDetails_t
 {
-	public uint m_unVotesDown;
-	public uint m_unVotesUp;
-	public string m_rgchDescription;
 	public string m_rgchTitle;
+	public string m_rgchDescription;
+	public uint m_unVotesUp;
+	public uint m_unVotesDown;
 }
 
 public struct SteamUGCRequestUGCDetailsResult_t
 {
 	public SteamUGCDetails_t m_details;
+}
+
+public class CallResult<T>
+{
+	public delegate void APIDispatchDelegate(T param, bool bIOFailure);
+
+	APIDispatchDelegate func;
+
+	public static CallResult<T> Create(APIDispatchDelegate func = null)
+	{
+		return new CallResult<T> { func = func };
+	}
+
+	public void Set(SteamAPICall_t hAPICall, APIDispatchDelegate func = null)
+	{
+		if (func != null)
+		{
+			this.func = func;
+		}
+		if (this.func != null)
+		{
+			this.func(default(T), true);
+		}
+	}
+}
+
+public static class SteamAPI
+{
+	public static void Shutdown()
+	{
+		Debug.Log("Steam: not running");
+	}
+}
+
+public static class SteamApps
+{
+	public static bool BIsDlcInstalled(AppId_t appID)
+	{
+		return false;
+	}
+}
+
+public static class SteamFriends
+{
+	public static void ActivateGameOverlayToWebPage(string url)
+	{
+		Debug.Log("Steam: not running, no overlay for " + url);
+	}
+}
+
+public static class SteamUGC
+{
+	public static SteamAPICall_t RequestUGCDetails(PublishedFileId_t nPublishedFileID, uint unMaxAgeSeconds)
+	{
+		return new SteamAPICall_t();
+	}
 }
 }

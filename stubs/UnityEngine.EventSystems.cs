@@ -1,72 +1,35 @@
-// SKELETON
-using System;
-using System.Collections;
+// Stand-in for UnityEngine.EventSystems: event data, the pointer handler interfaces and EventTrigger.
 using System.Collections.Generic;
-using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-using InControl;
-using Steamworks;
-using SA.Common.Models;
-using Object = UnityEngine.Object;
 
 namespace UnityEngine.EventSystems
 {
-public class AbstractEventData
-{
+public abstract class AbstractEventData {}
+public class BaseEventData : AbstractEventData {}
+public class PointerEventData : BaseEventData {}
 
-}
+public interface IEventSystemHandler {}
+public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+public interface IDropHandler : IEventSystemHandler { void OnDrop(PointerEventData eventData); }
 
-public class BaseEventData : AbstractEventData
-{
+public enum EventTriggerType { PointerEnter, PointerExit, PointerDown, PointerUp, PointerClick }
 
-}
+public class UIBehaviour : MonoBehaviour {}
 
 public class EventTrigger : MonoBehaviour
 {
-	public List<EventTrigger.Entry> triggers;
+	public List<Entry> triggers = new List<Entry>();
+	public class TriggerEvent : UnityEvent<BaseEventData> {}
 	public class Entry
 	{
-		public EventTrigger.TriggerEvent callback;
 		public EventTriggerType eventID;
+		public TriggerEvent callback = new TriggerEvent();
 	}
-	public class TriggerEvent : UnityEvent<BaseEventData>
+	public virtual void OnPointerDown(PointerEventData eventData)
 	{
-	
+		foreach (var e in triggers.ToArray())
+			if (e.eventID == EventTriggerType.PointerDown) e.callback.Invoke(eventData ?? new PointerEventData());
 	}
-}
-
-public enum EventTriggerType { PointerDown }
-
-public interface IDropHandler : IEventSystemHandler
-{
-	void OnDrop(PointerEventData eventData);
-}
-
-public interface IEventSystemHandler
-{
-
-}
-
-public interface IPointerEnterHandler : IEventSystemHandler
-{
-	void OnPointerEnter(PointerEventData eventData);
-}
-
-public interface IPointerExitHandler : IEventSystemHandler
-{
-	void OnPointerExit(PointerEventData eventData);
-}
-
-public class PointerEventData : BaseEventData
-{
-
-}
-
-public class UIBehaviour : MonoBehaviour
-{
-
 }
 }

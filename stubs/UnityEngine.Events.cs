@@ -1,38 +1,28 @@
-// SKELETON
-using System;
-using System.Collections;
+// Stand-in for UnityEngine.Events: actions and events with listeners.
 using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.Events;
-using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-using InControl;
-using Steamworks;
-using SA.Common.Models;
-using Object = UnityEngine.Object;
 
 namespace UnityEngine.Events
 {
 public delegate void UnityAction();
-
+public delegate void UnityAction<T0>(T0 arg0);
 public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
-public delegate void UnityAction<T0>(T0 arg0);
+public abstract class UnityEventBase {}
 
 public class UnityEvent : UnityEventBase
 {
-	public virtual void AddListener(UnityAction call) { throw new System.NotImplementedException("UnityEvent.AddListener"); }
-	public virtual void Invoke() { throw new System.NotImplementedException("UnityEvent.Invoke"); }
+	readonly List<UnityAction> listeners = new List<UnityAction>();
+	public void AddListener(UnityAction call) => listeners.Add(call);
+	public void RemoveListener(UnityAction call) => listeners.Remove(call);
+	public void RemoveAllListeners() => listeners.Clear();
+	public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
 }
 
 public class UnityEvent<T0> : UnityEventBase
 {
-	public virtual void AddListener(UnityAction<T0> call) { throw new System.NotImplementedException("UnityEvent<T0>.AddListener"); }
-}
-
-public class UnityEventBase
-{
-
+	readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+	public void AddListener(UnityAction<T0> call) => listeners.Add(call);
+	public void RemoveAllListeners() => listeners.Clear();
+	public void Invoke(T0 arg0) { foreach (var l in listeners.ToArray()) l(arg0); }
 }
 }

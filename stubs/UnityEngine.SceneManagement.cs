@@ -1,31 +1,31 @@
-// SKELETON
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
+// Stand-in for UnityEngine.SceneManagement: the active scene's name and the scene switch.
 using UnityEngine.Events;
-using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-using InControl;
-using Steamworks;
-using SA.Common.Models;
-using Object = UnityEngine.Object;
 
 namespace UnityEngine.SceneManagement
 {
-public enum LoadSceneMode { NONE }
+public enum LoadSceneMode { Single, Additive }
 
 public struct Scene
 {
-	public string name;
+	public string name { get; internal set; }
 }
 
 public static class SceneManager
 {
-	public static AsyncOperation LoadSceneAsync(string sceneName) { throw new System.NotImplementedException("SceneManager.LoadSceneAsync"); }
-	public static void LoadScene(string sceneName) { throw new System.NotImplementedException("SceneManager.LoadScene"); }
 	public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
-	public static Scene GetActiveScene() { throw new System.NotImplementedException("SceneManager.GetActiveScene"); }
+	internal static void Loaded(string name) => sceneLoaded?.Invoke(new Scene { name = name }, LoadSceneMode.Single);
+	internal static void Reset() => sceneLoaded = null;
+	/// Destroys every object not kept by DontDestroyOnLoad, makes the scene active and raises sceneLoaded, right away.
+	public static void LoadScene(string sceneName)
+	{
+		Debug.Log("SceneManager: load " + sceneName);
+		Engine.LoadScene(sceneName);
+	}
+	public static AsyncOperation LoadSceneAsync(string sceneName)
+	{
+		LoadScene(sceneName);
+		return new AsyncOperation();
+	}
+	public static Scene GetActiveScene() => new Scene { name = Engine.scene };
 }
 }

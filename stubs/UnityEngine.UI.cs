@@ -1,49 +1,19 @@
-// SKELETON
-using System;
-using System.Collections;
+// Stand-in for UnityEngine.UI: the UI components as plain data holders; Button.onClick calls its listeners.
 using System.Collections.Generic;
-using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
-using InControl;
-using Steamworks;
-using SA.Common.Models;
-using Object = UnityEngine.Object;
 
 namespace UnityEngine.UI
 {
-public class Button : Selectable
-{
-	public Button.ButtonClickedEvent onClick;
-	public class ButtonClickedEvent : UnityEvent
-	{
-	
-	}
-}
-
-public struct ColorBlock
-{
-	public Color pressedColor;
-	public Color highlightedColor;
-	public Color normalColor;
-}
-
-public class Dropdown : Selectable
-{
-	public virtual void RefreshShownValue() { throw new System.NotImplementedException("Dropdown.RefreshShownValue"); }
-	public int value;
-	public List<Dropdown.OptionData> options;
-	public class OptionData
-	{
-	
-	}
-}
-
 public class Graphic : UIBehaviour
 {
-	public Color color;
+	public Color color = new Color(1, 1, 1, 1);
+}
+public class MaskableGraphic : Graphic {}
+
+public class Text : MaskableGraphic
+{
+	public string text;
 }
 
 public class Image : MaskableGraphic
@@ -51,22 +21,30 @@ public class Image : MaskableGraphic
 	public Sprite sprite;
 }
 
-public class InputField : Selectable
+public struct ColorBlock
 {
-	public string text;
-}
-
-public class MaskableGraphic : Graphic
-{
-
+	public Color normalColor;
+	public Color highlightedColor;
+	public Color pressedColor;
 }
 
 public class Selectable : UIBehaviour
 {
-	public bool interactable;
+	public enum Transition { None, ColorTint }
+	public bool interactable = true;
 	public ColorBlock colors;
-	public Selectable.Transition transition;
-	public enum Transition { ColorTint }
+	public Transition transition = Transition.ColorTint;
+}
+
+public class Button : Selectable
+{
+	public class ButtonClickedEvent : UnityEvent {}
+	public ButtonClickedEvent onClick = new ButtonClickedEvent();
+}
+
+public class InputField : Selectable
+{
+	public string text = "";
 }
 
 public class Slider : Selectable
@@ -74,8 +52,20 @@ public class Slider : Selectable
 	public float value;
 }
 
-public class Text : MaskableGraphic
+public class Dropdown : Selectable
 {
-	public string text;
+	public class OptionData
+	{
+		public string text;
+		public OptionData() {}
+		public OptionData(string text) { this.text = text; }
+	}
+	public int value;
+	public List<OptionData> options = new List<OptionData>();
+	public Text captionText;
+	public void RefreshShownValue()
+	{
+		if (captionText != null) captionText.text = value >= 0 && value < options.Count ? options[value].text : "";
+	}
 }
 }

@@ -1,188 +1,284 @@
-// SKELETON
+// Stand-in for the Unity engine core: objects, components, the transform tree, the life cycle run by a frame loop, and EngineHost.
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.Events;
-using UnityEngine.EventSystems;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using InControl;
-using Steamworks;
-using SA.Common.Models;
-using Object = UnityEngine.Object;
 
 namespace UnityEngine
 {
-public static class AndroidJNI
+public class Object
 {
-	public static int GetStaticIntField(nint clazz, nint fieldID) { throw new System.NotImplementedException("AndroidJNI.GetStaticIntField"); }
-	public static nint GetStaticFieldID(nint clazz, string p1, string p2) { throw new System.NotImplementedException("AndroidJNI.GetStaticFieldID"); }
-	public static nint FindClass(string p0) { throw new System.NotImplementedException("AndroidJNI.FindClass"); }
-}
+	internal bool destroyed;
+	string _name;
+	public virtual string name { get => _name; set => _name = value; }
 
-public class AndroidJavaClass : AndroidJavaObject
-{
-	public virtual T GetStatic<T>(string p0) { throw new System.NotImplementedException("AndroidJavaClass.GetStatic"); }
-	public AndroidJavaClass(string p0) {}
-}
+	static bool IsNull(Object o) => o is null || o.destroyed;
+	public static bool operator ==(Object a, Object b) => IsNull(a) || IsNull(b) ? IsNull(a) && IsNull(b) : ReferenceEquals(a, b);
+	public static bool operator !=(Object a, Object b) => !(a == b);
+	public static implicit operator bool(Object o) => !IsNull(o);
+	public override bool Equals(object o) => (o == null || o is Object) && this == (Object)o;
+	public override int GetHashCode() => base.GetHashCode();
+	public override string ToString() => name;
+	internal Object Copy() => (Object)MemberwiseClone();
 
-public class AndroidJavaObject
-{
-	public virtual T Call<T>(string p0) { throw new System.NotImplementedException("AndroidJavaObject.Call"); }
-	public virtual T Call<T>(string p0, string bundleID) { throw new System.NotImplementedException("AndroidJavaObject.Call"); }
-}
-
-public class Animator : Behaviour
-{
-	public RuntimeAnimatorController runtimeAnimatorController;
-	public virtual void SetTrigger(string name) { throw new System.NotImplementedException("Animator.SetTrigger"); }
-	public virtual void SetBool(string name, bool value) { throw new System.NotImplementedException("Animator.SetBool"); }
-}
-
-public static class Application
-{
-	public static SystemLanguage systemLanguage;
-	public static string persistentDataPath;
-	public static void Quit() { throw new System.NotImplementedException("Application.Quit"); }
-	public static bool isPlaying;
-	public static void OpenURL(string url) { throw new System.NotImplementedException("Application.OpenURL"); }
-	public static bool isEditor;
-}
-
-public class AsyncOperation : YieldInstruction
-{
-
-}
-
-public class AudioClip : Object
-{
-
-}
-
-public class AudioSource : Behaviour
-{
-	public bool playOnAwake;
-	public bool loop;
-	public AudioClip clip;
-	public float spatialBlend;
-	public float volume;
-}
-
-public class Behaviour : Component
-{
-	public bool enabled;
-}
-
-public class Canvas : Behaviour
-{
-
-}
-
-public struct Color
-{
-	public Color(float r, float g, float b) {}
-	public Color(float r, float g, float b, float a) {}
-}
-
-public class Component : Object
-{
-	public virtual T GetComponentInParent<T>() { throw new System.NotImplementedException("Component.GetComponentInParent"); }
-	public Transform transform;
-	public virtual T[] GetComponentsInChildren<T>() { throw new System.NotImplementedException("Component.GetComponentsInChildren"); }
-	public virtual T GetComponent<T>() { throw new System.NotImplementedException("Component.GetComponent"); }
-	public GameObject gameObject;
-	public string tag;
-}
-
-public class Coroutine : YieldInstruction
-{
-
-}
-
-public static class Cursor
-{
-	public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode) { throw new System.NotImplementedException("Cursor.SetCursor"); }
-}
-
-public enum CursorMode { ForceSoftware }
-
-public static class Debug
-{
-	public static void LogWarning(object message) { throw new System.NotImplementedException("Debug.LogWarning"); }
-	public static void Log(object message) { throw new System.NotImplementedException("Debug.Log"); }
-	public static void LogError(object message) { throw new System.NotImplementedException("Debug.LogError"); }
-}
-
-public class Event
-{
-
-}
-
-public class ExecuteInEditModeAttribute : Attribute
-{
-
+	public static Object Instantiate(Object original)
+	{
+		switch (original)
+		{
+			case null: throw new ArgumentException("The Object you want to instantiate is null.");
+			case GameObject g: return g.Clone(null);
+			case Component c: return c.gameObject.Clone(null).components[c.gameObject.components.IndexOf(c)];
+			default:
+				var copy = original.Copy();
+				copy.name = original.name + "(Clone)";
+				return copy;
+		}
+	}
+	public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
+	public static void Destroy(Object obj) { if (!IsNull(obj) && !(obj is GameObject g && g.asset)) Engine.pending.Add(obj); }
+	public static void DontDestroyOnLoad(Object target)
+	{
+		var g = target as GameObject ?? (target as Component)?.gameObject;
+		if (g != null) g.transform.root.gameObject.keep = true;
+	}
+	public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
+	public static T[] FindObjectsOfType<T>() where T : Object =>
+		Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToArray();
 }
 
 public class GameObject : Object
 {
-	public static GameObject[] FindGameObjectsWithTag(string tag) { throw new System.NotImplementedException("GameObject.FindGameObjectsWithTag"); }
-	public bool activeSelf;
-	public bool activeInHierarchy;
-	public static GameObject Find(string name) { throw new System.NotImplementedException("GameObject.Find"); }
-	public GameObject gameObject;
-	public string tag;
-	public virtual T GetComponent<T>() { throw new System.NotImplementedException("GameObject.GetComponent"); }
-	public Transform transform;
-	public virtual void SetActive(bool value) { throw new System.NotImplementedException("GameObject.SetActive"); }
-	public virtual T AddComponent<T>() { throw new System.NotImplementedException("GameObject.AddComponent"); }
+	internal readonly List<Component> components = new List<Component>();
+	internal bool auto, keep, asset, active = true;
+	internal int depth;
+	internal string[] prefab;
+	string _tag = "Untagged";
+
+	public GameObject() : this("New Game Object") {}
+	public GameObject(string name) : this(name, false) {}
+	internal GameObject(string name, bool asset)
+	{
+		this.name = name;
+		this.asset = asset;
+		components.Add(new RectTransform { go = this });
+		if (!asset) Engine.objects.Add(this);
+	}
+
+	public Transform transform => (Transform)components[0];
+	public GameObject gameObject => this;
+	public string tag { get => _tag; set => _tag = value; }
+	public bool CompareTag(string t) => _tag == t;
+	public bool activeSelf => active;
+	public bool activeInHierarchy => active && !destroyed && !asset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+
+	public void SetActive(bool value)
+	{
+		if (active == value) return;
+		bool was = activeInHierarchy;
+		active = value;
+		if (was != activeInHierarchy) Engine.Activation(this, !was);
+	}
+
+	public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+	public Component AddComponent(Type t) => Add(t, null);
+	internal Component Add(Type t, Dictionary<string, int> counts)
+	{
+		if (typeof(Transform).IsAssignableFrom(t)) return transform;
+		foreach (RequireComponentAttribute r in t.GetCustomAttributes(typeof(RequireComponentAttribute), true))
+			if (Get(r.m_Type0) == null) Add(r.m_Type0, null);
+		Engine.constructing = this;
+		Component c;
+		try { c = (Component)Activator.CreateInstance(t, true); }
+		finally { Engine.constructing = null; }
+		c.go = this;
+		components.Add(c);
+		if (auto) Engine.Fill(c, counts);
+		if (activeInHierarchy) Engine.Wake(c);
+		return c;
+	}
+
+	internal Component Get(Type t) => components.FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed);
+	internal Component GetOrAdd(Type t)
+	{
+		var c = Get(t);
+		if (c == null && auto && !destroyed && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters) c = Add(t, null);
+		return c;
+	}
+	public T GetComponent<T>() => (T)(object)GetOrAdd(typeof(T));
+	public Component GetComponent(Type t) => GetOrAdd(t);
+	public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
+	IEnumerable<GameObject> Tree(bool includeInactive)
+	{
+		if (!includeInactive && !activeInHierarchy) yield break;
+		yield return this;
+		foreach (var t in transform.children.ToList())
+			foreach (var g in t.gameObject.Tree(includeInactive)) yield return g;
+	}
+	internal T[] All<T>(bool includeInactive) => Tree(includeInactive).SelectMany(g => g.GetComponents<T>()).ToArray();
+	public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+	{
+		var found = All<T>(includeInactive);
+		if (found.Length == 0 && GetOrAdd(typeof(T)) is T added) return new[] { added };
+		return found;
+	}
+	public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
+	public T GetComponentInParent<T>()
+	{
+		for (var t = transform; t != null; t = t.parent)
+			if (t.gameObject.Get(typeof(T)) is T found) return found;
+		return (T)(object)GetOrAdd(typeof(T));
+	}
+
+	internal GameObject Clone(Transform parent)
+	{
+		var g = new GameObject(parent == null ? name + "(Clone)" : name) { auto = auto || prefab != null, depth = depth, _tag = _tag, active = active };
+		if (prefab != null)
+		{
+			var counts = new Dictionary<string, int>();
+			var types = new List<Type>();
+			foreach (var line in prefab.Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#")))
+			{
+				var parts = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+				if (parts[0] == "tag" && parts.Length > 1) g._tag = parts[1];
+				else if (parts.Length > 1 && int.TryParse(parts[1], out int n)) counts[parts[0]] = n;
+				else if (Engine.FindType(parts[0]) is Type t) types.Add(t);
+				else Debug.LogError("prefab " + name + ": unknown component " + parts[0]);
+			}
+			foreach (var t in types) g.Add(t, counts);
+			return g;
+		}
+		var rt = (RectTransform)transform.Copy();
+		rt.go = g; rt.children = new List<Transform>(); rt._parent = null;
+		g.components[0] = rt;
+		if (parent != null) rt.SetParent(parent, false);
+		foreach (var c in components.Skip(1).Where(c => !c.destroyed))
+		{
+			var copy = (Component)c.Copy();
+			copy.go = g; copy.awoken = false;
+			if (copy is MonoBehaviour m) m.started = false;
+			g.components.Add(copy);
+		}
+		foreach (var child in transform.children.ToList()) child.gameObject.Clone(g.transform);
+		if (parent == null && g.activeInHierarchy) Engine.Activation(g, true);
+		return g;
+	}
+
+	public static GameObject Find(string name)
+	{
+		var path = name.TrimStart('/').Split('/');
+		var root = Engine.objects.FirstOrDefault(g => g.transform.parent == null && g.name == path[0] && !g.destroyed);
+		if (root == null && path.Length == 1) root = Engine.objects.FirstOrDefault(g => g.name == name && !g.destroyed);
+		if (root == null) root = new GameObject(path[0]) { auto = true };
+		var t = path.Length > 1 ? root.transform.Find(string.Join("/", path.Skip(1))) : root.transform;
+		return t != null && t.gameObject.activeInHierarchy ? t.gameObject : null;
+	}
+	public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 }
 
-public static class Input
+public class Component : Object
 {
-	public static bool GetKeyUp(KeyCode key) { throw new System.NotImplementedException("Input.GetKeyUp"); }
-	public static bool GetKeyDown(KeyCode key) { throw new System.NotImplementedException("Input.GetKeyDown"); }
-	public static bool GetKey(KeyCode key) { throw new System.NotImplementedException("Input.GetKey"); }
+	internal GameObject go;
+	internal bool awoken;
+	protected Component() { go = Engine.constructing; }
+	public override string name { get => go?.name; set => go.name = value; }
+	public GameObject gameObject => go;
+	public Transform transform => go?.transform;
+	public string tag { get => go.tag; set => go.tag = value; }
+	public bool CompareTag(string t) => go.CompareTag(t);
+	public T GetComponent<T>() => go.GetComponent<T>();
+	public Component GetComponent(Type t) => go.GetComponent(t);
+	public T[] GetComponents<T>() => go.GetComponents<T>();
+	public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
+	public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
+	public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
 }
 
-public static class JsonUtility
+public class Behaviour : Component
 {
-	public static T FromJson<T>(string json) { throw new System.NotImplementedException("JsonUtility.FromJson"); }
-}
-
-public enum KeyCode { D, S, Q, W, Keypad6, Keypad5, Keypad4, Keypad3, Keypad2, Keypad1, E, Z, A, LeftShift, RightArrow, LeftArrow, UpArrow, DownArrow, None, R, T, G, F, F5, F2, N, RightControl, LeftControl }
-
-public static class Mathf
-{
-	public static float Sqrt(float f) { throw new System.NotImplementedException("Mathf.Sqrt"); }
-	public static float Pow(float f, float p) { throw new System.NotImplementedException("Mathf.Pow"); }
+	bool _enabled = true;
+	public bool enabled
+	{
+		get => _enabled;
+		set
+		{
+			if (_enabled == value) return;
+			_enabled = value;
+			if (awoken && go.activeInHierarchy) Engine.Send(this, value ? "OnEnable" : "OnDisable");
+		}
+	}
+	public bool isActiveAndEnabled => _enabled && go != null && go.activeInHierarchy;
 }
 
 public class MonoBehaviour : Behaviour
 {
-	public virtual void Invoke(string methodName, float time) { throw new System.NotImplementedException("MonoBehaviour.Invoke"); }
-	public virtual Coroutine StartCoroutine(IEnumerator routine) { throw new System.NotImplementedException("MonoBehaviour.StartCoroutine"); }
+	internal bool started;
+	public Coroutine StartCoroutine(IEnumerator routine)
+	{
+		if (!gameObject.activeInHierarchy)
+		{
+			Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+			return null;
+		}
+		var c = new Coroutine { owner = this };
+		c.stack.Push(routine);
+		Engine.routines.Add(c);
+		Engine.Advance(c);
+		return c;
+	}
+	public void StopAllCoroutines() { foreach (var c in Engine.routines.Where(c => c.owner == this)) c.done = true; }
+	public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, 0);
+	public void InvokeRepeating(string methodName, float time, float repeatRate) =>
+		Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, at = Engine.time + time, repeat = repeatRate });
+	public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.owner == this);
+	public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
+	public bool IsInvoking(string methodName) => Engine.invokes.Any(i => i.owner == this && i.method == methodName);
 }
 
-public class Object
+public class Transform : Component, IEnumerable<Transform>
 {
-	public static void DontDestroyOnLoad(Object target) { throw new System.NotImplementedException("Object.DontDestroyOnLoad"); }
-	public static Object Instantiate(Object original) { throw new System.NotImplementedException("Object.Instantiate"); }
-	public static void Destroy(Object obj) { throw new System.NotImplementedException("Object.Destroy"); }
-	public string name;
-}
+	internal Transform _parent;
+	internal List<Transform> children = new List<Transform>();
+	public Vector3 localPosition;
+	public Vector3 position;
+	public Vector3 localScale = new Vector3(1, 1, 1);
 
-public static class PlayerPrefs
-{
-	public static void Save() { throw new System.NotImplementedException("PlayerPrefs.Save"); }
-	public static string GetString(string key) { throw new System.NotImplementedException("PlayerPrefs.GetString"); }
-	public static bool HasKey(string key) { throw new System.NotImplementedException("PlayerPrefs.HasKey"); }
-	public static void SetString(string key, string value) { throw new System.NotImplementedException("PlayerPrefs.SetString"); }
-}
-
-public static class Random
-{
-	public static int Range(int min, int max) { throw new System.NotImplementedException("Random.Range"); }
+	public Transform parent { get => _parent; set => SetParent(value); }
+	public Transform root => _parent == null ? this : _parent.root;
+	public int childCount => children.Count;
+	public Transform GetChild(int index) => children[index];
+	public void SetParent(Transform parent) => SetParent(parent, true);
+	public void SetParent(Transform parent, bool worldPositionStays)
+	{
+		if (parent == this || (_parent == parent && !(parent is null))) return;
+		bool was = go.activeInHierarchy;
+		_parent?.children.Remove(this);
+		_parent = parent is null || parent.destroyed ? null : parent;
+		_parent?.children.Add(this);
+		if (was != go.activeInHierarchy) Engine.Activation(go, !was);
+	}
+	public Transform Find(string n)
+	{
+		Transform t = this;
+		foreach (var part in n.Split('/'))
+		{
+			var next = t.children.FirstOrDefault(c => c.name == part && !c.destroyed);
+			if (next == null && t.go.auto)
+			{
+				next = new GameObject(part) { auto = true, depth = t.go.depth + 1 }.transform;
+				next.SetParent(t, false);
+			}
+			if (next == null) return null;
+			t = next;
+		}
+		return t;
+	}
+	internal string Path() => _parent == null ? name : _parent.Path() + "/" + name;
+	public IEnumerator<Transform> GetEnumerator() => children.ToList().GetEnumerator();
+	IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 }
 
 public class RectTransform : Transform
@@ -193,117 +289,254 @@ public class RectTransform : Transform
 	public Vector2 anchoredPosition;
 }
 
-public class Renderer : Component
+public class YieldInstruction {}
+public class AsyncOperation : YieldInstruction
 {
+	public bool isDone => true;
+	public float progress => 1;
+}
+public class Coroutine : YieldInstruction
+{
+	internal MonoBehaviour owner;
+	internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+	internal object wait;
+	internal double until;
+	internal int frame;
+	internal bool done;
+}
+public sealed class WaitForSeconds : YieldInstruction
+{
+	internal float seconds;
+	public WaitForSeconds(float seconds) { this.seconds = seconds; }
+}
+public sealed class WaitForEndOfFrame : YieldInstruction {}
 
+[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute {}
+[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditModeAttribute : Attribute {}
+[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+public sealed class RequireComponentAttribute : Attribute
+{
+	public Type m_Type0;
+	public RequireComponentAttribute(Type requiredComponent) { m_Type0 = requiredComponent; }
 }
 
-public class RequireComponentAttribute : Attribute
+/// The stand-in's world: live objects, scene, clock, coroutines, invokes, and the life cycle.
+static class Engine
 {
-	public RequireComponentAttribute(Type p0) {}
-}
+	internal const int MaxDepth = 3;
+	internal const double Step = 1.0 / 30;
+	internal static List<GameObject> objects = new List<GameObject>();
+	internal static List<Object> pending = new List<Object>();
+	internal static List<Coroutine> routines = new List<Coroutine>();
+	internal static List<Invocation> invokes = new List<Invocation>();
+	internal static GameObject constructing;
+	internal static string scene = "Main";
+	internal static double time, unscaledTime;
+	internal static int frame;
+	internal static bool inEndOfFrame;
 
-public static class Resources
-{
-	public static AsyncOperation UnloadUnusedAssets() { throw new System.NotImplementedException("Resources.UnloadUnusedAssets"); }
-	public static Object Load(string path) { throw new System.NotImplementedException("Resources.Load"); }
-	public static T Load<T>(string path) { throw new System.NotImplementedException("Resources.Load"); }
-	public static Object Load(string path, Type systemTypeInstance) { throw new System.NotImplementedException("Resources.Load"); }
-}
+	internal class Invocation { internal MonoBehaviour owner; internal string method; internal double at; internal float repeat; }
 
-public class RuntimeAnimatorController : Object
-{
+	static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
+	internal static MethodInfo Message(Type t, string name)
+	{
+		if (messages.TryGetValue((t, name), out var m)) return m;
+		for (var x = t; x != null && m == null; x = x.BaseType)
+			m = x.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+		return messages[(t, name)] = m;
+	}
+	internal static bool Send(Component c, string name)
+	{
+		if (!(c is MonoBehaviour mb)) return false;
+		var m = Message(c.GetType(), name);
+		if (m == null) return false;
+		try
+		{
+			if (m.Invoke(c, null) is IEnumerator e && !c.destroyed && c.go.activeInHierarchy) mb.StartCoroutine(e);
+		}
+		catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException); }
+		return true;
+	}
 
-}
+	internal static void Wake(Component c)
+	{
+		if (!c.awoken) { c.awoken = true; Send(c, "Awake"); }
+		if (c is Behaviour b && b.enabled && !c.destroyed && c.go.activeInHierarchy) Send(c, "OnEnable");
+	}
 
-public static class Screen
-{
-	public static int height;
-	public static float dpi;
-	public static int width;
-}
+	/// Runs Awake/OnEnable (or OnDisable) on the subtree that has just become active (inactive).
+	internal static void Activation(GameObject g, bool now)
+	{
+		foreach (var c in g.components.ToList())
+		{
+			if (c.destroyed) continue;
+			if (now) Wake(c);
+			else if (c is Behaviour b && b.enabled && c.awoken) Send(c, "OnDisable");
+		}
+		foreach (var t in g.transform.children.ToList())
+			if (t.go.active) Activation(t.go, now);
+	}
 
-public class Sprite : Object
-{
+	internal static void Fill(Component c, Dictionary<string, int> counts)
+	{
+		for (var t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Component) && t != null; t = t.BaseType)
+			foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				if (f.IsInitOnly || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) || f.GetValue(c) != null) continue;
+				var ft = f.FieldType;
+				var elem = ft.IsArray ? (ft.GetArrayRank() == 1 ? ft.GetElementType() : null) : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
+				if (elem != null)
+				{
+					int n = Placeholder(elem, c.go) && counts != null && counts.TryGetValue(f.Name, out int k) ? k : 0;
+					var list = ft.IsArray ? (IList)Array.CreateInstance(elem, n) : (IList)Activator.CreateInstance(ft);
+					for (int i = 0; i < n; i++)
+					{
+						var p = Make(c.go, f.Name + i, elem);
+						if (ft.IsArray) list[i] = p; else list.Add(p);
+					}
+					f.SetValue(c, list);
+				}
+				else if (Placeholder(ft, c.go)) f.SetValue(c, Make(c.go, f.Name, ft));
+			}
+	}
+	static bool Placeholder(Type t, GameObject owner) => owner.depth < MaxDepth &&
+		(t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters);
+	static object Make(GameObject owner, string name, Type t)
+	{
+		var g = new GameObject(name) { auto = true, depth = owner.depth + 1 };
+		g.transform.SetParent(owner.transform, false);
+		return t == typeof(GameObject) ? g : (object)g.GetOrAdd(t);
+	}
 
-}
+	internal static void Advance(Coroutine c)
+	{
+		c.frame = frame;
+		c.wait = null;
+		while (c.stack.Count > 0)
+		{
+			var e = c.stack.Peek();
+			try
+			{
+				if (!e.MoveNext()) { c.stack.Pop(); continue; }
+			}
+			catch (Exception ex) { Debug.LogException(ex); break; }
+			switch (e.Current)
+			{
+				case IEnumerator inner: c.stack.Push(inner); continue;
+				case WaitForSeconds w: c.until = time + w.seconds; c.wait = w; return;
+				default: c.wait = e.Current; return;
+			}
+		}
+		c.done = true;
+	}
+	static void Resume(bool endOfFrame)
+	{
+		foreach (var c in routines.ToList())
+		{
+			if (c.done) continue;
+			if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy) { c.done = true; continue; }
+			bool ready = c.wait is WaitForEndOfFrame ? endOfFrame
+				: !endOfFrame && c.frame < frame && (c.wait is WaitForSeconds ? time >= c.until - 1e-6 : !(c.wait is Coroutine o) || o.done);
+			if (ready) Advance(c);
+		}
+		routines.RemoveAll(c => c.done);
+	}
 
-public class SpriteRenderer : Renderer
-{
-	public Sprite sprite;
-}
+	static IEnumerable<MonoBehaviour> Live() => objects.ToList().SelectMany(g => g.components.ToList()).OfType<MonoBehaviour>();
 
-public static class SystemInfo
-{
-	public static int processorCount;
-	public static int systemMemorySize;
-	public static int graphicsMemorySize;
-}
+	internal static void Frame()
+	{
+		frame++;
+		Time.deltaTime = (float)(Step * Time.timeScale);
+		time += Time.deltaTime;
+		unscaledTime += Step;
+		Input.NextFrame();
+		InControl.InputManager.Tick();
+		var live = Live().ToList();
+		foreach (var b in live)
+			if (!b.started && b.awoken && b.isActiveAndEnabled && !b.destroyed) { b.started = true; Send(b, "Start"); }
+		foreach (var b in live)
+			if (b.started && b.isActiveAndEnabled && !b.destroyed) Send(b, "Update");
+		foreach (var i in invokes.OrderBy(i => i.at).ToList())
+		{
+			if (i.at > time + 1e-6 || !invokes.Contains(i)) continue;
+			if (i.repeat > 0) i.at += i.repeat; else invokes.Remove(i);
+			if (i.owner.destroyed) { invokes.Remove(i); continue; }
+			if (Message(i.owner.GetType(), i.method) is MethodInfo m)
+				try { m.Invoke(i.owner, null); } catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException); }
+			else Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.method + " couldn't be called.");
+		}
+		Resume(false);
+		foreach (var b in live)
+			if (b.started && b.isActiveAndEnabled && !b.destroyed) Send(b, "LateUpdate");
+		Resume(true);
+		while (pending.Count > 0)
+		{
+			var now = pending.ToList();
+			pending.Clear();
+			now.ForEach(DestroyNow);
+		}
+	}
 
-public enum SystemLanguage { ChineseSimplified, ChineseTraditional, Korean, Ukrainian, Portuguese, Spanish, Italian, Russian, Japanese, German, French, English, Chinese }
+	internal static void DestroyNow(Object o)
+	{
+		if (o.destroyed) return;
+		if (o is GameObject g)
+		{
+			if (g.activeInHierarchy)
+				foreach (var b in g.All<Behaviour>(false).Where(b => b.enabled && b.awoken)) Send(b, "OnDisable");
+			Kill(g);
+			g.transform._parent?.children.Remove(g.transform);
+			g.transform._parent = null;
+		}
+		else if (o is Component c && !(o is Transform))
+		{
+			if (c is Behaviour b && b.isActiveAndEnabled && c.awoken) Send(c, "OnDisable");
+			if (c.awoken) Send(c, "OnDestroy");
+			c.destroyed = true;
+			c.go.components.Remove(c);
+		}
+		else if (!(o is Component)) o.destroyed = true;
+	}
+	static void Kill(GameObject g)
+	{
+		foreach (var c in g.components.ToList()) { if (c.awoken) Send(c, "OnDestroy"); c.destroyed = true; }
+		foreach (var t in g.transform.children.ToList()) Kill(t.go);
+		g.destroyed = true;
+		objects.Remove(g);
+	}
 
-public class TextAsset : Object
-{
-	public string text;
-}
+	internal static void LoadScene(string name)
+	{
+		foreach (var g in objects.Where(g => g.transform.parent == null && !g.keep).ToList()) DestroyNow(g);
+		scene = name;
+		SceneManager.Loaded(name);
+	}
 
-public class Texture : Object
-{
-	public int height;
-	public int width;
-}
+	static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
+	internal static Type FindType(string name)
+	{
+		if (types.TryGetValue(name, out var t) && t != null) return t;
+		for (int pass = 0; pass < 2 && t == null; pass++)
+		{
+			if (pass == 1)
+				foreach (var a in AppDomain.CurrentDomain.GetAssemblies().ToList())
+					foreach (var r in a.GetReferencedAssemblies())
+						try { Assembly.Load(r); } catch (Exception) { }
+			t = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
+				.SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException ex) { return ex.Types.Where(x => x != null).ToArray(); } })
+				.Where(x => x.FullName == name || x.Name == name)
+				.OrderBy(x => typeof(Component).IsAssignableFrom(x) ? 0 : 1).FirstOrDefault();
+		}
+		return types[name] = t;
+	}
 
-public class Texture2D : Texture
-{
-
-}
-
-public static class Time
-{
-	public static float time;
-	public static float deltaTime;
-	public static float timeScale;
-}
-
-public class Transform : Component
-{
-	public Transform parent;
-	public virtual Transform GetChild(int index) { throw new System.NotImplementedException("Transform.GetChild"); }
-	public virtual Transform Find(string n) { throw new System.NotImplementedException("Transform.Find"); }
-	public Vector3 localPosition;
-	public virtual void SetParent(Transform parent) { throw new System.NotImplementedException("Transform.SetParent"); }
-	public virtual IEnumerator<Transform> GetEnumerator() { throw new System.NotImplementedException("Transform.GetEnumerator"); }
-	public Vector3 localScale;
-}
-
-public struct Vector2
-{
-	public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
-	public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-	public float x, y;
-	public static Vector2 zero;
-	public Vector2(float x, float y) {}
-}
-
-public struct Vector3
-{
-	public float z;
-	public float y;
-	public float x;
-	public Vector3(float x, float y, float z) {}
-}
-
-public class WWW
-{
-	public string text;
-	public string error;
-	public static string EscapeURL(string s) { throw new System.NotImplementedException("WWW.EscapeURL"); }
-	public WWW(string url) {}
-}
-
-public class YieldInstruction
-{
-
+	internal static object Convert(string s, Type t)
+	{
+		if (t == typeof(string)) return s;
+		if (t.IsEnum) return Enum.Parse(t, s, true);
+		return System.Convert.ChangeType(s, Nullable.GetUnderlyingType(t) ?? t, CultureInfo.InvariantCulture);
+	}
 }
 }
 
@@ -314,23 +547,98 @@ public static class EngineHost
 {
 	/// Destroys every object, opens a new empty active scene, clears input, time and the PlayerPrefs cache, and points
 	/// Application.persistentDataPath at the given folder (null: the PERSISTENT_DATA_PATH environment variable, else a default folder).
-	public static void Reset(string persistentDataPath = null) { throw new System.NotImplementedException("EngineHost.Reset"); }
+	public static void Reset(string persistentDataPath = null)
+	{
+		foreach (var g in Engine.objects) { g.destroyed = true; foreach (var c in g.components) c.destroyed = true; }
+		Engine.objects.Clear();
+		Engine.pending.Clear();
+		Engine.constructing = null;
+		Engine.routines.Clear();
+		Engine.invokes.Clear();
+		Engine.scene = "Main";
+		Engine.time = Engine.unscaledTime = 0;
+		Engine.frame = 0;
+		Time.timeScale = 1;
+		Time.deltaTime = (float)Engine.Step;
+		Input.Clear();
+		InControl.InputManager.Reset();
+		SceneManager.Reset();
+		Application.SetDataPath(persistentDataPath);
+		PlayerPrefs.Reset();
+		Resources.Reset();
+		Cursor.texture = null;
+	}
+
 	/// "Type", "Type:field=count" (placeholder count for a list/array field) or "NAME#TAG" (an empty object with that tag):
 	/// a new GameObject in the active scene carrying that component; Awake/OnEnable run.
-	public static GameObject Spawn(string spec) { throw new System.NotImplementedException("EngineHost.Spawn"); }
+	public static GameObject Spawn(string spec)
+	{
+		int hash = spec.IndexOf('#');
+		if (hash >= 0) return new GameObject(spec.Substring(0, hash)) { auto = true, tag = spec.Substring(hash + 1) };
+		var parts = spec.Split(':', ',');
+		var t = Engine.FindType(parts[0]);
+		if (t == null || !typeof(Component).IsAssignableFrom(t)) throw new ArgumentException("no component type " + parts[0]);
+		var counts = parts.Skip(1).Select(p => p.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]));
+		var g = new GameObject(t.Name) { auto = true };
+		g.Add(t, counts);
+		return g;
+	}
 	/// Same as Spawn for a known type.
-	public static T Spawn<T>() where T : Component { throw new System.NotImplementedException("EngineHost.Spawn"); }
-	public static void RunFrames(int count) { throw new System.NotImplementedException("EngineHost.RunFrames"); }
-	public static void RunSeconds(float seconds) { throw new System.NotImplementedException("EngineHost.RunSeconds"); }
+	public static T Spawn<T>() where T : Component
+	{
+		var g = new GameObject(typeof(T).Name) { auto = true };
+		return (T)g.Add(typeof(T), null);
+	}
+
+	public static void RunFrames(int count) { for (int i = 0; i < count; i++) Engine.Frame(); }
+	public static void RunSeconds(float seconds)
+	{
+		double end = Engine.time + seconds - 1e-6;
+		int cap = (int)Math.Ceiling(seconds / Engine.Step);
+		for (int n = 0; Engine.time < end && (Time.timeScale > 0 || n < cap); n++) Engine.Frame();
+	}
 	/// Holds these keys during the next frame.
-	public static void PressKeys(params KeyCode[] keys) { throw new System.NotImplementedException("EngineHost.PressKeys"); }
+	public static void PressKeys(params KeyCode[] keys) => Input.Press(keys);
 	/// Presses an InControl control (A, B, X, Y, Start, LeftBumper, RightBumper, LeftTrigger, RightTrigger, Up, Down, Left, Right) for the next frame.
-	public static void PressPad(string control) { throw new System.NotImplementedException("EngineHost.PressPad"); }
+	public static void PressPad(string control) => InControl.InputManager.Press(control);
+
 	/// "Type.method" with string arguments converted to the parameter types; runs on the first live component of that type.
-	public static object Call(string typeAndMethod, params string[] args) { throw new System.NotImplementedException("EngineHost.Call"); }
+	public static object Call(string typeAndMethod, params string[] args)
+	{
+		int dot = typeAndMethod.LastIndexOf('.');
+		string typeName = typeAndMethod.Substring(0, dot), method = typeAndMethod.Substring(dot + 1);
+		var t = Engine.FindType(typeName) ?? throw new ArgumentException("no type " + typeName);
+		object target = Engine.objects.SelectMany(g => g.components).FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed);
+		var flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | (target == null ? 0 : BindingFlags.Instance);
+		MethodInfo m = null;
+		for (var x = target?.GetType() ?? t; x != null && m == null; x = x.BaseType)
+			m = x.GetMethods(flags | BindingFlags.DeclaredOnly).FirstOrDefault(mi => mi.Name == method &&
+				mi.GetParameters().Length >= args.Length && mi.GetParameters().Skip(args.Length).All(p => p.IsOptional));
+		if (m == null) throw new MissingMethodException(typeName + "." + method + " with " + args.Length + " arguments" + (target == null ? " (no live " + typeName + ")" : ""));
+		var ps = m.GetParameters();
+		var values = ps.Select((p, i) => i < args.Length ? Engine.Convert(args[i], p.ParameterType) : p.DefaultValue).ToArray();
+		try { return m.Invoke(m.IsStatic ? null : target, values); }
+		catch (TargetInvocationException ex) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); throw; }
+	}
+
 	/// Every active Text as "object path: text".
-	public static List<string> Texts() { throw new System.NotImplementedException("EngineHost.Texts"); }
+	public static List<string> Texts() =>
+		Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Text>())
+			.Where(t => t.enabled).Select(t => t.transform.Path() + ": " + t.text).ToList();
+
+	static bool quitting;
 	/// Runs OnApplicationQuit on every live component.
-	public static void Quit() { throw new System.NotImplementedException("EngineHost.Quit"); }
+	public static void Quit()
+	{
+		if (quitting) return;
+		quitting = true;
+		try
+		{
+			foreach (var c in Engine.objects.ToList().SelectMany(g => g.components.ToList()))
+				if (!c.destroyed && c.awoken && c.go.activeInHierarchy) Engine.Send(c, "OnApplicationQuit");
+			PlayerPrefs.Save();
+		}
+		finally { quitting = false; }
+	}
 }
 }
