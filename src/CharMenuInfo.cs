@@ -29,7 +29,7 @@ public class CharMenuInfo : MonoBehaviour
 	/// </summary>
 	public void OnMouseUp()
 	{
-		EquipmentMain window = PlayerModel.Instance.menusInstance.rightMenu.GetCharacterInformationWindow();
+		EquipmentMain window = GetComponentInParent<TeamLoader>().GetCharacterInformationWindow();
 		window.gameObject.SetActive(true);
 		window.loadWarrior(warrior);
 	}

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -11,9 +12,13 @@ public class EquipmentMain : MonoBehaviour
 	public Text statsText;
 	public Text equipmentText;
 
+	/// <summary>
+	/// The window stays closed until a hero is opened in it.
+	/// </summary>
 	private void Awake()
 	{
 		PlayerModel.Instance.equipmentMain = this;
+		gameObject.SetActive(false);
 	}
 
 	public void loadWarrior(Warrior warrior)
@@ -21,10 +26,6 @@ public class EquipmentMain : MonoBehaviour
 		this.warrior = warrior;
 		nameText.text = Strings.Get(warrior.getClasse().name) + " " + warrior.level;
 		statsText.text = warrior.life + "/" + warrior.maxLife + " " + warrior.mana + "/" + warrior.maxMana + " " + warrior.stamina + "/" + warrior.maxStamina;
-		equipmentText.text = "";
-		foreach (ItemOnChar itemOnChar in warrior.equipement)
-		{
-			equipmentText.text += itemOnChar.place + ": " + Strings.Get(GameModel.Instance.getItem(itemOnChar.itemId).name) + "\n";
-		}
+		equipmentText.text = string.Join(", ", warrior.equipement.Select(i => i.place + ": " + Strings.Get(GameModel.Instance.getItem(i.itemId).name)));
 	}
 }

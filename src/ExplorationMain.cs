@@ -19,6 +19,14 @@ public class ExplorationMain : MonoBehaviour
 		loadingMask.SetActive(false);
 	}
 
+	void Update()
+	{
+		// The match result's answer arrives through saveSuccess or saveError.
+		if (matchResultService != null && matchResultService.Update()) {
+			matchResultService = null;
+		}
+	}
+
 	public bool isAnyModalOpen()
 	{
 		return modalList.Exists(modal => modal.activeSelf);

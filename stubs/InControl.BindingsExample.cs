@@ -6,7 +6,6 @@ namespace BindingsExample
 public class PlayerActions : PlayerActionSet
 {
 	public PlayerAction A, B, X, Y, start, leftBumper, rightBumper, leftTrigger, rightTrigger;
-	public PlayerAction up, down, left, right, rightUp, rightDown, rightLeft, rightRight;
 	public PlayerTwoAxisAction move, rightMove;
 
 	public PlayerActions()
@@ -15,11 +14,9 @@ public class PlayerActions : PlayerActionSet
 		start = new PlayerAction("Start", this);
 		leftBumper = new PlayerAction("LeftBumper", this); rightBumper = new PlayerAction("RightBumper", this);
 		leftTrigger = new PlayerAction("LeftTrigger", this); rightTrigger = new PlayerAction("RightTrigger", this);
-		up = new PlayerAction("Up", this); down = new PlayerAction("Down", this); left = new PlayerAction("Left", this); right = new PlayerAction("Right", this);
-		rightUp = new PlayerAction("RightStickUp", this); rightDown = new PlayerAction("RightStickDown", this);
-		rightLeft = new PlayerAction("RightStickLeft", this); rightRight = new PlayerAction("RightStickRight", this);
-		move = new PlayerTwoAxisAction(left, right, down, up);
-		rightMove = new PlayerTwoAxisAction(rightLeft, rightRight, rightDown, rightUp);
+		move = new PlayerTwoAxisAction(new PlayerAction("Left", this), new PlayerAction("Right", this), new PlayerAction("Down", this), new PlayerAction("Up", this));
+		rightMove = new PlayerTwoAxisAction(new PlayerAction("RightStickLeft", this), new PlayerAction("RightStickRight", this),
+			new PlayerAction("RightStickDown", this), new PlayerAction("RightStickUp", this));
 	}
 
 	/// Binds each action to the device control of the same name.

@@ -8,12 +8,10 @@ public class OneAxisInputControl
 {
 	public bool IsPressed { get; private set; }
 	public bool WasPressed { get; private set; }
-	public bool WasReleased { get; private set; }
 	public float Value => IsPressed ? 1 : 0;
 	internal void Set(bool pressed)
 	{
 		WasPressed = pressed && !IsPressed;
-		WasReleased = !pressed && IsPressed;
 		IsPressed = pressed;
 	}
 }

@@ -610,15 +610,18 @@ public static class EngineHost
 		var t = Engine.FindType(typeName) ?? throw new ArgumentException("no type " + typeName);
 		object target = Engine.objects.SelectMany(g => g.components).FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed);
 		var flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | (target == null ? 0 : BindingFlags.Instance);
-		MethodInfo m = null;
-		for (var x = target?.GetType() ?? t; x != null && m == null; x = x.BaseType)
-			m = x.GetMethods(flags | BindingFlags.DeclaredOnly).FirstOrDefault(mi => mi.Name == method &&
-				mi.GetParameters().Length >= args.Length && mi.GetParameters().Skip(args.Length).All(p => p.IsOptional));
-		if (m == null) throw new MissingMethodException(typeName + "." + method + " with " + args.Length + " arguments" + (target == null ? " (no live " + typeName + ")" : ""));
-		var ps = m.GetParameters();
-		var values = ps.Select((p, i) => i < args.Length ? Engine.Convert(args[i], p.ParameterType) : p.DefaultValue).ToArray();
-		try { return m.Invoke(m.IsStatic ? null : target, values); }
-		catch (TargetInvocationException ex) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); throw; }
+		for (var x = target?.GetType() ?? t; x != null; x = x.BaseType)
+			foreach (var m in x.GetMethods(flags | BindingFlags.DeclaredOnly).Where(mi => mi.Name == method))
+			{
+				var ps = m.GetParameters();
+				if (ps.Length < args.Length || ps.Skip(args.Length).Any(p => !p.IsOptional)) continue;
+				object[] values;
+				try { values = ps.Select((p, i) => i < args.Length ? Engine.Convert(args[i], p.ParameterType) : p.DefaultValue).ToArray(); }
+				catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidCastException || e is OverflowException) { continue; }
+				try { return m.Invoke(m.IsStatic ? null : target, values); }
+				catch (TargetInvocationException ex) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); throw; }
+			}
+		throw new MissingMethodException(typeName + "." + method + " taking " + string.Join(", ", args) + (target == null ? " (no live " + typeName + ")" : ""));
 	}
 
 	/// Every active Text as "object path: text".

@@ -81,19 +81,21 @@ public class DataTests
 		Assert.Equal(28, log.Split('\n').Count(l => l.StartsWith("<color=green>")));
 	}
 
-	// A monster with no cost-free spell, a quest with a key and no door, a sprite or a
-	// translation that does not exist: each is named under its red title.
+	// A monster with no cost-free spell or a spell index past the list, a quest with a key and no
+	// door, a sprite or a translation that does not exist: each is named under its red title.
 	[Fact]
 	public void DataFaultsAreReportedByTheirCheck()
 	{
 		TestWorld.Fresh();
 		GameModel gm = GameModel.Instance;
 		gm.monsterList[0].spellList = new System.Collections.Generic.List<int> { 1 };
+		gm.monsterList[1].spellList.Add(99);
 		gm.GetQuestList()[1].dungeon.roomList[1].hasKey = true;
 		gm.getItem(1002).item_id = 5555;
 		gm.spellList[1].name = "SPELL_UNKNOWN";
 		string log = RunChecks();
 		Assert.Contains("monstres qui n'ont pas d'attaque de base ======></color>\nMONSTER_RAT", log);
+		Assert.Contains("sorts non existant ======></color>\nMONSTER_GOBLIN non existing spell : 99", log);
 		Assert.Contains("portes dans les quêtes ======></color>\nGoblin den has 1 keys for 0 doors - key : 6/6", log);
 		Assert.Contains("sprites d'objets manquants ======></color>\nsprites/items/item_5555", log);
 		Assert.Contains("traductions de sorts manquantes ======></color>\nSPELL_UNKNOWN", log);

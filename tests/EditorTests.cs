@@ -97,7 +97,7 @@ public class EditorTests
 	{
 		string dir = TestWorld.Fresh();
 		EngineHost.Spawn("QuestEditorMain");
-		EngineHost.RunFrames(1);
+		EngineHost.RunFrames(2);
 		List<Quest> quests = GameModel.Instance.GetQuestList();
 		QuestRowEditor[] rows = Object.FindObjectsOfType<QuestRowEditor>();
 		Assert.Equal(quests.Count, rows.Length);
@@ -118,6 +118,10 @@ public class EditorTests
 		Assert.Equal("DungeonCreationScene", SceneManager.GetActiveScene().name);
 		Assert.Same(quests[0].dungeon, DungeonModel.Instance.dungeon);
 		Assert.Same(quests[0], DungeonModel.Instance.currentQuestModified);
+
+		EngineHost.Spawn("QuestEditorMain").GetComponent<QuestEditorMain>().isEditingHeroic = true;
+		EngineHost.RunFrames(1);
+		Assert.Equal(GameModel.Instance.GetHeroicQuestList().Count, Object.FindObjectsOfType<QuestRowEditor>().Length);
 	}
 
 	[Fact]

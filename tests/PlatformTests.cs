@@ -129,7 +129,7 @@ public class PlatformTests : IDisposable
 		Assert.Contains("steamid=Demo", asked);
 		Assert.Equal(1, Logged("analytics : OTHER_GAME_PLAYED_MORE_THAN_50_HOURS {\"name\":\"Alpha\"}"));
 		Assert.Equal(1, Logged("analytics : OTHER_GAME_PLAYED_MORE_THAN_200_HOURS {\"name\":\"Beta\"}"));
-		Assert.Equal(3, log.ToString().Split("analytics : ").Length);
+		Assert.Equal(3, log.ToString().Split('\n').Count(l => l.StartsWith("analytics : ")));
 	}
 
 	[Fact]

@@ -43,6 +43,7 @@ public class TavernTests : IDisposable
 		SceneManager.LoadScene("FriendsScene");
 		PlayerModel.Instance.player.onlineProfile = profile;
 		FriendsMain main = EngineHost.Spawn<FriendsMain>();
+		EngineHost.RunFrames(1);
 		Settle(main);
 		return main;
 	}
@@ -175,6 +176,7 @@ public class TavernTests : IDisposable
 		try {
 			PlayerModel.Instance.player.onlineProfile = new OnlineProfile { playerName = "Alice" };
 			main = EngineHost.Spawn<FriendsMain>();
+			EngineHost.RunFrames(1);
 			Settle(main);
 			Assert.True(main.friendListRetryContainer.activeSelf && !main.friendListLoader.activeSelf && !main.friendListContainer.activeSelf);
 			Assert.True(main.matchRetryContainer.activeSelf && !main.matchLoader.activeSelf);
