@@ -13,7 +13,7 @@ public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnte
 public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
 public interface IDropHandler : IEventSystemHandler { void OnDrop(PointerEventData eventData); }
 
-public enum EventTriggerType { PointerEnter, PointerExit, PointerDown, PointerUp, PointerClick }
+public enum EventTriggerType { PointerDown }
 
 public class UIBehaviour : MonoBehaviour {}
 

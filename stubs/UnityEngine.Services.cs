@@ -41,7 +41,6 @@ public static class Random
 {
 	static readonly System.Random random = new System.Random();
 	public static int Range(int min, int max) => max <= min ? min : random.Next(min, max);
-	public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
 }
 
 public static class Mathf
@@ -108,10 +107,8 @@ public static class PlayerPrefs
 		? JsonSerializer.Deserialize<Dictionary<string, string>>(System.IO.File.ReadAllText(File)) : new Dictionary<string, string>();
 	internal static void Reset() => keys = null;
 	public static bool HasKey(string key) => Keys.ContainsKey(key);
-	public static string GetString(string key) => GetString(key, "");
-	public static string GetString(string key, string defaultValue) => Keys.TryGetValue(key, out var v) ? v : defaultValue;
+	public static string GetString(string key) => Keys.TryGetValue(key, out var v) ? v : "";
 	public static void SetString(string key, string value) => Keys[key] = value;
-	public static void DeleteKey(string key) => Keys.Remove(key);
 	public static void Save() { if (keys != null) System.IO.File.WriteAllText(File, JsonSerializer.Serialize(keys)); }
 }
 
@@ -132,10 +129,7 @@ public class Texture : Object
 	public int height { get; internal set; }
 }
 public class Texture2D : Texture {}
-public class Sprite : Object
-{
-	public Texture2D texture { get; internal set; }
-}
+public class Sprite : Object {}
 public class AudioClip : Object {}
 public class RuntimeAnimatorController : Object {}
 
@@ -184,15 +178,16 @@ public static class Resources
 		if (type == typeof(TextAsset)) return new TextAsset { name = name, text = File.ReadAllText(file) };
 		if (type == typeof(AudioClip)) return new AudioClip { name = name };
 		if (type == typeof(RuntimeAnimatorController)) return new RuntimeAnimatorController { name = name };
+		if (type == typeof(Sprite)) return new Sprite { name = name };
 		var png = File.ReadAllBytes(file);
 		var tex = new Texture2D { name = name };
 		if (png.Length >= 24) { tex.width = png[16] << 24 | png[17] << 16 | png[18] << 8 | png[19]; tex.height = png[20] << 24 | png[21] << 16 | png[22] << 8 | png[23]; }
-		return type == typeof(Sprite) ? new Sprite { name = name, texture = tex } : tex;
+		return tex;
 	}
 	public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation();
 }
 
-public enum CursorMode { Auto, ForceSoftware }
+public enum CursorMode { ForceSoftware }
 public static class Cursor
 {
 	/// Not Unity API: the texture last set, for the tests.
@@ -205,7 +200,6 @@ public struct Color
 	public float r, g, b, a;
 	public Color(float r, float g, float b) : this(r, g, b, 1) {}
 	public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-	public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
 }
 
 public struct Vector2
@@ -215,21 +209,18 @@ public struct Vector2
 	public Vector2(float x, float y) { this.x = x; this.y = y; }
 	public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 	public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-	public override string ToString() => $"({x:F1}, {y:F1})";
 }
 
 public struct Vector3
 {
 	public float x, y, z;
 	public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-	public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
 }
 
 public class WWW
 {
 	public string text { get; }
 	public string error { get; }
-	public bool isDone => true;
 	public static string EscapeURL(string s) => WebUtility.UrlEncode(s);
 	/// A plain GET, made only to this machine (no other host is ever called).
 	public WWW(string url)
@@ -292,14 +283,10 @@ public class AudioSource : Behaviour
 	public float volume = 1;
 	/// Not Unity API: every clip played, for the tests.
 	public readonly List<AudioClip> played = new List<AudioClip>();
-	public bool isPlaying { get; private set; }
-	public void Play() => PlayOneShot(clip);
-	public void PlayOneShot(AudioClip clip)
+	public void Play()
 	{
 		played.Add(clip);
-		isPlaying = clip != null;
 		Debug.Log("AudioSource: play " + (clip == null ? "nothing" : clip.name));
 	}
-	public void Stop() => isPlaying = false;
 }
 }

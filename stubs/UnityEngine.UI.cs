@@ -30,7 +30,7 @@ public struct ColorBlock
 
 public class Selectable : UIBehaviour
 {
-	public enum Transition { None, ColorTint }
+	public enum Transition { ColorTint }
 	public bool interactable = true;
 	public ColorBlock colors;
 	public Transition transition = Transition.ColorTint;

@@ -71,7 +71,6 @@ public class GameObject : Object
 	public Transform transform => (Transform)components[0];
 	public GameObject gameObject => this;
 	public string tag { get => _tag; set => _tag = value; }
-	public bool CompareTag(string t) => _tag == t;
 	public bool activeSelf => active;
 	public bool activeInHierarchy => active && !destroyed && !asset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
@@ -83,8 +82,7 @@ public class GameObject : Object
 		if (was != activeInHierarchy) Engine.Activation(this, !was);
 	}
 
-	public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-	public Component AddComponent(Type t) => Add(t, null);
+	public T AddComponent<T>() where T : Component => (T)Add(typeof(T), null);
 	internal Component Add(Type t, Dictionary<string, int> counts)
 	{
 		if (typeof(Transform).IsAssignableFrom(t)) return transform;
@@ -109,7 +107,6 @@ public class GameObject : Object
 		return c;
 	}
 	public T GetComponent<T>() => (T)(object)GetOrAdd(typeof(T));
-	public Component GetComponent(Type t) => GetOrAdd(t);
 	public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
 	IEnumerable<GameObject> Tree(bool includeInactive)
 	{
@@ -188,10 +185,7 @@ public class Component : Object
 	public GameObject gameObject => go;
 	public Transform transform => go?.transform;
 	public string tag { get => go.tag; set => go.tag = value; }
-	public bool CompareTag(string t) => go.CompareTag(t);
 	public T GetComponent<T>() => go.GetComponent<T>();
-	public Component GetComponent(Type t) => go.GetComponent(t);
-	public T[] GetComponents<T>() => go.GetComponents<T>();
 	public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
 	public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
 	public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
@@ -229,13 +223,11 @@ public class MonoBehaviour : Behaviour
 		Engine.Advance(c);
 		return c;
 	}
-	public void StopAllCoroutines() { foreach (var c in Engine.routines.Where(c => c.owner == this)) c.done = true; }
 	public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, 0);
 	public void InvokeRepeating(string methodName, float time, float repeatRate) =>
 		Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, at = Engine.time + time, repeat = repeatRate });
 	public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.owner == this);
 	public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
-	public bool IsInvoking(string methodName) => Engine.invokes.Any(i => i.owner == this && i.method == methodName);
 }
 
 public class Transform : Component, IEnumerable<Transform>
@@ -243,7 +235,6 @@ public class Transform : Component, IEnumerable<Transform>
 	internal Transform _parent;
 	internal List<Transform> children = new List<Transform>();
 	public Vector3 localPosition;
-	public Vector3 position;
 	public Vector3 localScale = new Vector3(1, 1, 1);
 
 	public Transform parent { get => _parent; set => SetParent(value); }
@@ -290,11 +281,7 @@ public class RectTransform : Transform
 }
 
 public class YieldInstruction {}
-public class AsyncOperation : YieldInstruction
-{
-	public bool isDone => true;
-	public float progress => 1;
-}
+public class AsyncOperation : YieldInstruction {}
 public class Coroutine : YieldInstruction
 {
 	internal MonoBehaviour owner;

@@ -46,6 +46,7 @@ public class TeamTests
 		TestWorld.Fresh();
 		Warrior w = TeamService.getLeader();
 		Warrior archer = TeamService.recruteCharacter(1, 0);
+		PlayerModel.Instance.inventory.itemList.Clear();
 		Give(98, 98, 99, 100, 101, 101);
 		Assert.True(archer.hasBowLover());
 		Assert.False(w.hasBowLover());
@@ -130,10 +131,10 @@ public class TeamTests
 		EngineHost.RunFrames(1);
 		Assert.True(ShortcutsService.doesShortcutPressedByPlayer(ShortcutAction.CAMERA_TOP));
 
-		// A lost action brings back every default.
+		// A lost action brings back every default (English now).
 		PlayerModel.Instance.settings.shortcutList.RemoveAt(0);
 		Assert.Equal(KeyCode.DownArrow, ShortcutsService.Get(ShortcutAction.MOVE_DOWN).key1);
-		Assert.Equal(KeyCode.Z, ShortcutsService.Get(ShortcutAction.CAMERA_TOP).key1);
+		Assert.Equal(KeyCode.W, ShortcutsService.Get(ShortcutAction.CAMERA_TOP).key1);
 	}
 
 	[Fact]

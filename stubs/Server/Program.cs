@@ -31,6 +31,7 @@ public static class GameServer
 		var players = new Dictionary<string, Player>();
 		var friendships = new List<Friendship>();
 		var matches = new List<Match>();
+		int lastMatchId = 0;
 		var gameResults = new List<JsonNode>();
 		var feedback = new List<JsonNode>();
 
@@ -146,7 +147,7 @@ public static class GameServer
 			if (other == null || Between(me, other)?.accepted != true) return Error(404, "no friend " + body["deviceId"]);
 			if (Running(me, other) != null) return Error(409, "a match with " + other.name + " is running");
 			if (me.dungeon == null) return Error(409, "no dungeon to play");
-			var m = new Match { id = matches.Count + 1, p1 = me, p2 = other, toPlay = other, gameMode = (int?)body["gameMode"] ?? 0 };
+			var m = new Match { id = ++lastMatchId, p1 = me, p2 = other, toPlay = other, gameMode = (int?)body["gameMode"] ?? 0 };
 			matches.Add(m);
 			return Results.Json(Request(m));
 		});
