@@ -383,16 +383,18 @@ static class Engine
 					}
 					f.SetValue(c, list);
 				}
-				else if (Placeholder(ft, c.go)) f.SetValue(c, Make(c.go, f.Name, ft));
+				else if (Placeholder(ft, c.go)) f.SetValue(c, Make(c.go, f.Name, ft, counts));
 			}
 	}
 	static bool Placeholder(Type t, GameObject owner) => owner.depth < MaxDepth &&
 		(t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters);
-	static object Make(GameObject owner, string name, Type t)
+	// "field.list COUNT" gives the count of a list inside a placeholder component.
+	static object Make(GameObject owner, string name, Type t, Dictionary<string, int> counts = null)
 	{
 		var g = new GameObject(name) { auto = true, depth = owner.depth + 1 };
 		g.transform.SetParent(owner.transform, false);
-		return t == typeof(GameObject) ? g : (object)g.GetOrAdd(t);
+		var inner = counts?.Where(e => e.Key.StartsWith(name + ".")).ToDictionary(e => e.Key.Substring(name.Length + 1), e => e.Value);
+		return t == typeof(GameObject) ? g : (object)(g.Get(t) ?? g.Add(t, inner));
 	}
 
 	internal static void Advance(Coroutine c)
