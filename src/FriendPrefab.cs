@@ -183,6 +183,7 @@ public class FriendPrefab : ButtonMenuSelectable {
 	
 	public void remove ()
 	{
+		friendMain.refuseInvitation (new FriendInvitation { deviceId = friend.deviceId, platform = friend.platform });
 	}
 	
 	

@@ -44,7 +44,7 @@ public class Button : Selectable
 
 public class InputField : Selectable
 {
-	public string text = "";
+	public string text { get; set; } = "";
 }
 
 public class Slider : Selectable

@@ -132,6 +132,11 @@ public class TavernTests : IDisposable
 		main.friendNameInputField.text = "Alice";
 		main.inviteFriend();
 		Settle(main);
+		Row<FriendPrefab>().remove();
+		Settle(main);
+		Assert.Empty(OnlineModel.Instance.GetFriendListInCache().friends);
+		main.inviteFriend();
+		Settle(main);
 		main = Open(alice);
 		Row<FriendPrefab>().acceptInvitation();
 		Settle(main);

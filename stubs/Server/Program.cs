@@ -118,7 +118,9 @@ public static class GameServer
 
 		Route("/friends/accept", (body, me) =>
 		{
-			Friendship f = friendships.Find(f => !f.accepted && f.to == me && f.from == Find(body));
+			// A pending invitation, refused by its receiver or withdrawn by its sender.
+			Player other = Find(body);
+			Friendship f = friendships.Find(f => !f.accepted && (f.to == me && f.from == other || f.from == me && f.to == other));
 			if (f == null) return Error(404, "no invitation from " + body["deviceId"]);
 			f.accepted = true;
 			return Results.Json(new JsonObject());
@@ -126,7 +128,9 @@ public static class GameServer
 
 		Route("/friends/refuse", (body, me) =>
 		{
-			Friendship f = friendships.Find(f => !f.accepted && f.to == me && f.from == Find(body));
+			// A pending invitation, refused by its receiver or withdrawn by its sender.
+			Player other = Find(body);
+			Friendship f = friendships.Find(f => !f.accepted && (f.to == me && f.from == other || f.from == me && f.to == other));
 			if (f == null) return Error(404, "no invitation from " + body["deviceId"]);
 			friendships.Remove(f);
 			return Results.Json(new JsonObject());
