@@ -113,4 +113,17 @@ public class PlayerTests
 		Assert.Equal(0, PlayerService.getPourcentAchievedForQuest(4));
 		Assert.Equal(1, new Dungeon().trapLevel);
 	}
+
+	[Fact]
+	public void IdsKeepTheirFormatTheSecretKeyStaysAndFlagsAreTheDemoBuild()
+	{
+		string dir = TestWorld.Fresh();
+		Assert.Matches("^[A-Za-z]+-[0-9A-F]+-[0-9A-F]+-[0-9A-F]+$", UUIDGenerator.GetUniqueID());
+		string secret = UUIDGenerator.GetUniqueIDForSecretKey();
+		Restart(dir);
+		Assert.Equal(secret, UUIDGenerator.GetUniqueIDForSecretKey());
+		Assert.Equal(secret, PlayerPrefs.GetString("ID"));
+		Assert.True(DevUtils.IS_DEMO_EVENT && DevUtils.IS_DRM_FREE && DevUtils.IS_NETWORK_RESTRICTED && !DevUtils.NEED_CHECK_LICENCE);
+		Assert.Equal((Platform.DRM_FREE, "DEMO"), (DevUtils.getCurrentPlatform(), DevUtils.getPlatformString()));
+	}
 }
