@@ -3,7 +3,7 @@ using System.Globalization;
 using UnityEngine;
 
 _ = typeof(PlayerModel).Assembly;
-foreach (var spec in args.Where(a => a != "--"))
+foreach (var spec in args.Where(a => a != "--").OrderBy(a => !a.Contains('#')))
 	try { EngineHost.Spawn(spec); } catch (Exception ex) { Console.Error.WriteLine(ex.Message); }
 string line;
 while ((line = Console.ReadLine()) != null)

@@ -18,11 +18,6 @@ public class MusicHelper : AudioHelper
 		DontDestroyOnLoad(gameObject);
 	}
 
-	public void play(MusicType musicType)
-	{
-		play(musicType, 0);
-	}
-
 	/// <summary>
 	/// A track of the same type and theme keeps playing; otherwise a new one of that type starts.
 	/// </summary>

@@ -290,6 +290,7 @@ public class PlayerModel
 		Debug.Log("reset settings");
 		settings = new Settings();
 		ShortcutsService.initShortcuts();
+		workshop = new Workshop();
 		inventory = new Inventory();
 		// Starter items are added after the inventory is replaced, so they land in the new
 		// inventory.

@@ -9,12 +9,10 @@ public class ListBox : MonoBehaviour
 	public string[] optionStrings;
 	public Sprite[] optionSprites;
 	public Action<ListBox> onValueChanged;
-	public int selectedIndex;
 	public int valueInt;
 
 	public void SetSelectedIndex(int index)
 	{
-		selectedIndex = index;
 		valueInt = optionInts[index];
 		if (onValueChanged != null)
 		{

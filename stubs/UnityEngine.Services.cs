@@ -285,6 +285,7 @@ public class AudioSource : Behaviour
 	public readonly List<AudioClip> played = new List<AudioClip>();
 	public void Play()
 	{
+		if (!isActiveAndEnabled) { Debug.LogWarning("Can not play a disabled audio source"); return; }
 		played.Add(clip);
 		Debug.Log("AudioSource: play " + (clip == null ? "nothing" : clip.name));
 	}

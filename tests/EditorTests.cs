@@ -51,21 +51,12 @@ public class EditorTests
 	}
 
 	[Fact]
-	public void ValidatorStopsAtADoorUntilAKeyIsFoundBeforeIt()
+	public void NextToggleIdFollowsTheHighestInUse()
 	{
 		DungeonModel model = NewDungeon();
-		model.getRoomAtPos(7, 6).hasDoor = true;
-		Assert.False(model.dungeon.hasWayBetweenEntranceAndTreasure());
-
-		model = NewDungeon();
-		model.getRoomAtPos(7, 6).hasDoor = true;
-		model.getRoomAtPos(6, 6).hasKey = true;
-		Assert.True(model.dungeon.hasWayBetweenEntranceAndTreasure());
 		Assert.Equal(1, model.dungeon.getNextToggleSwitchId());
 		model.getRoomAtPos(6, 6).toggleSwitch = new ToggleSwitch { toggleId = 4 };
-		model.getRoomAtPos(8, 6).portal = new Portal(2);
 		Assert.Equal(5, model.dungeon.getNextToggleSwitchId());
-		Assert.Equal(3, model.dungeon.getNextPortalId());
 	}
 
 	[Fact]

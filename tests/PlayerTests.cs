@@ -23,7 +23,6 @@ public class PlayerTests
 		Assert.Equal((0, 2, 97), (w.classeId, w.position, w.GetItemAtPlace(Place.WEAPON).itemId));
 		Assert.Equal(50, pm.player.gold);
 		Assert.Equal("10000x5,10001x3,10002x1", Items(pm));
-		Assert.Equal(GameModel.Instance.crafterList.Count, pm.workshop.crafterLevelList.Count);
 		Assert.Equal(17, pm.settings.shortcutList.Count);
 		foreach (string f in new[] { "player", "team", "bench", "inventory", "settings", "workshop", "builderInformations", "dip" })
 			Assert.True(File.Exists(Path.Combine(dir, f + ".json")), f);

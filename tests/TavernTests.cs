@@ -137,6 +137,8 @@ public class TavernTests : IDisposable
 		Assert.Empty(OnlineModel.Instance.GetFriendListInCache().friends);
 		main.inviteFriend();
 		Settle(main);
+		main.acceptInvitation(new FriendInvitation { deviceId = alice.deviceId });
+		Settle(main);
 		main = Open(alice);
 		Row<FriendPrefab>().acceptInvitation();
 		Settle(main);

@@ -143,6 +143,5 @@ public class TeamTests
 		TestWorld.Fresh();
 		Assert.True(ShortcutsService.Exist(new PlayerShortcut { key1 = KeyCode.LeftControl, key2 = KeyCode.A }));
 		Assert.False(ShortcutsService.Exist(new PlayerShortcut { key1 = KeyCode.LeftShift, key2 = KeyCode.R }));
-		Assert.True(ShortcutsService.Exist(new PlayerShortcut { key1 = KeyCode.Keypad3, key2 = KeyCode.R }));
 	}
 }

@@ -119,8 +119,11 @@ public class WidgetTests
 		Assert.True(MusicManager.doesCurrentMusicIsType(MusicType.EXPLORATION, 1));
 		music.play(MusicType.EXPLORATION, 1);
 		Assert.Single(music.audioSource.played);
-		music.play(MusicType.BOSS);
+		music.play(MusicType.BOSS, 0);
 		Assert.Equal("fight_boss_1", music.audioSource.played.Last().name);
+		PlayerModel.Instance.settings.musicEnable = false;
+		music.play(MusicType.DUNGEON_CREATION, 0);
+		Assert.Equal(2, music.audioSource.played.Count);
 
 		CursorManager.LoadCursorForTool(CreationToolType.DRAW);
 		Assert.Equal("draw_cursor", Cursor.texture.name);

@@ -118,9 +118,8 @@ public static class GameServer
 
 		Route("/friends/accept", (body, me) =>
 		{
-			// A pending invitation, refused by its receiver or withdrawn by its sender.
 			Player other = Find(body);
-			Friendship f = friendships.Find(f => !f.accepted && (f.to == me && f.from == other || f.from == me && f.to == other));
+			Friendship f = friendships.Find(f => !f.accepted && f.to == me && f.from == other);
 			if (f == null) return Error(404, "no invitation from " + body["deviceId"]);
 			f.accepted = true;
 			return Results.Json(new JsonObject());
