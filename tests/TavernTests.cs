@@ -65,15 +65,22 @@ public class TavernTests : IDisposable
 		Until(service.Update);
 	}
 
+	// Both players known to the back end, then the first invites the second by name.
+	static FriendsMain Invite(OnlineProfile from, OnlineProfile to)
+	{
+		Open(to);
+		FriendsMain main = Open(from);
+		main.friendNameInputField.text = to.playerName;
+		main.inviteFriend();
+		Settle(main);
+		return main;
+	}
+
 	[Fact]
 	public void FriendsInvitationsMatchesAndHistory()
 	{
 		OnlineProfile alice = new OnlineProfile { playerName = "Alice" }, bob = new OnlineProfile { playerName = "Bob" };
-		Open(bob);
-		FriendsMain main = Open(alice);
-		main.friendNameInputField.text = "Bob";
-		main.inviteFriend();
-		Settle(main);
+		FriendsMain main = Invite(alice, bob);
 		Assert.Equal(0, OnlineModel.Instance.GetFriendListInCache().friends.Single(f => f.playerName == "Bob").accepted);
 
 		bob.savedOnline = true;
@@ -119,11 +126,7 @@ public class TavernTests : IDisposable
 	public void RefusedInvitationAndMatchAreGone()
 	{
 		OnlineProfile alice = new OnlineProfile { playerName = "Alice" }, bob = new OnlineProfile { playerName = "Bob" };
-		Open(bob);
-		FriendsMain main = Open(alice);
-		main.friendNameInputField.text = "Bob";
-		main.inviteFriend();
-		Settle(main);
+		FriendsMain main = Invite(alice, bob);
 		main = Open(bob);
 		Row<FriendPrefab>().refuseInvitation();
 		Settle(main);
