@@ -665,15 +665,16 @@ public class Dungeon
     /// </summary>
     public bool hasWayBetweenEntranceAndTreasure()
     {
+        DUNGEON_VALIDATOR_HAS_FOUND_KEY = false;
         Room entrance = this.getEntranceRoom();
         List<Room> roomVisitedByAlgo = new List<Room>();
         roomVisitedByAlgo.Add(entrance);
         bool hasFoundTreasure = roomHasAccessToTreasure(entrance, roomVisitedByAlgo);
         // A key may be found only after the search has already passed a door. In that case a
-        // second pass runs from the entrance with the key flag set, so doors no longer stop it.
+        // second pass runs from the entrance, with a fresh visited list and the key flag set, so doors no longer stop it.
         if (!hasFoundTreasure && DUNGEON_VALIDATOR_HAS_FOUND_KEY)
         {
-            hasFoundTreasure = roomHasAccessToTreasure(entrance, roomVisitedByAlgo);
+            hasFoundTreasure = roomHasAccessToTreasure(entrance, new List<Room> { entrance });
         }
         if(!hasFoundTreasure)
             Debug.Log("WARNING : no way to treasure sorry");
@@ -715,16 +716,11 @@ public class Dungeon
                     return true;
                 }
 
-                if (roomToCheck.hasADoor() && !DUNGEON_VALIDATOR_HAS_FOUND_KEY)
-                {
-                    return false;
-
-                }
-
+                // A door without the key closes only this way: the next directions are still tried.
                 // Each room is added to the shared list before recursing into it. This keeps loops
                 // in the layout from recursing forever and keeps any room from being searched
                 // twice.
-                if (!visitedRoomByAlgo.Contains(roomToCheck))
+                if (!visitedRoomByAlgo.Contains(roomToCheck) && !(roomToCheck.hasADoor() && !DUNGEON_VALIDATOR_HAS_FOUND_KEY))
                 {
                     visitedRoomByAlgo.Add(roomToCheck);
                     if (roomHasAccessToTreasure(roomToCheck, visitedRoomByAlgo))
@@ -747,13 +743,7 @@ public class Dungeon
                     return true;
                 }
 
-                if (roomToCheck.hasADoor() && !DUNGEON_VALIDATOR_HAS_FOUND_KEY)
-                {
-                    return false;
-
-                }
-
-                if (!visitedRoomByAlgo.Contains(roomToCheck))
+                if (!visitedRoomByAlgo.Contains(roomToCheck) && !(roomToCheck.hasADoor() && !DUNGEON_VALIDATOR_HAS_FOUND_KEY))
                 {
                     visitedRoomByAlgo.Add(roomToCheck);
                     if (roomHasAccessToTreasure(roomToCheck, visitedRoomByAlgo))
@@ -777,13 +767,7 @@ public class Dungeon
                     return true;
                 }
 
-                if (roomToCheck.hasADoor() && !DUNGEON_VALIDATOR_HAS_FOUND_KEY)
-                {
-                    return false;
-
-                }
-
-                if (!visitedRoomByAlgo.Contains(roomToCheck))
+                if (!visitedRoomByAlgo.Contains(roomToCheck) && !(roomToCheck.hasADoor() && !DUNGEON_VALIDATOR_HAS_FOUND_KEY))
                 {
                     visitedRoomByAlgo.Add(roomToCheck);
                     if (roomHasAccessToTreasure(roomToCheck, visitedRoomByAlgo))
@@ -801,14 +785,10 @@ public class Dungeon
         {
             // Bottom is posY - 1, the mirror of the top case above.
             Room roomToCheck = DungeonModel.Instance.dungeon.getRoomForPositions(room.posX, room.posY - 1);
-            if (roomToCheck != null && roomToCheck.canGoTop())
+            // A door without the key closes only this way: the next directions are still tried.
+            if (roomToCheck != null && roomToCheck.canGoTop() && !(roomToCheck.hasADoor() && !DUNGEON_VALIDATOR_HAS_FOUND_KEY))
             {
 
-                if (roomToCheck.hasADoor() && !DUNGEON_VALIDATOR_HAS_FOUND_KEY)
-                {
-                    return false;
-
-                }
                 if (roomToCheck.hasTreasure)
                 {
                     Debug.Log("treasure in room : " + roomToCheck.posX + "/" + roomToCheck.posY);

@@ -26,6 +26,21 @@ public class EditorTests
 		EngineHost.RunFrames(1);
 		Assert.True(dungeon.hasWayBetweenEntranceAndTreasure());
 
+		// A side way left of (6,6) to (5,7); a door without a key at (7,6) closes only its own way.
+		model.addRoom(5, 6);
+		Room side = model.addRoom(5, 7), treasure = model.getRoomAtPos(7, 7);
+		model.getRoomAtPos(7, 6).hasDoor = true;
+		treasure.hasTreasure = false;
+		side.hasTreasure = true;
+		Assert.True(dungeon.hasWayBetweenEntranceAndTreasure());
+		// The key found in the side room after the door was passed by opens it on a second pass.
+		side.hasTreasure = false;
+		treasure.hasTreasure = true;
+		side.hasKey = true;
+		Assert.True(dungeon.hasWayBetweenEntranceAndTreasure());
+		side.hasKey = false;
+		Assert.False(dungeon.hasWayBetweenEntranceAndTreasure());
+
 		Room added = model.addRoom(7, 5);
 		Assert.Equal("TL", Ways(added));
 		Assert.Equal("TRBL", Ways(model.getRoomAtPos(7, 6)));
