@@ -492,8 +492,7 @@ public class FriendsMain : FriendServiceImplementation  {
 	
 	public void refuseInvitationSuccess ()
 	{
-		// forceRefresh is not set here. The redraw happens when the flag was already set, or
-		// otherwise through LateUpdate once both lists have loaded.
+		this.forceRefresh = true;
 		this.loadFriendList ();
 	}
 	

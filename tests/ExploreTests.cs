@@ -127,6 +127,8 @@ public class ExploreTests
 		model.numberOfKey = 1;
 		model.numberOfPotionUsed = 2;
 		model.timer = 42;
+		model.numberOfTrapTriggered = 3;
+		model.numberOfSkillsUsed = 4;
 		PlayerModel.Instance.dungeonInProgress.fillWithDungeonModel(model);
 		PlayerModel.Instance.dungeonInProgress.Save();
 		string saved = JsonMapper.ToJson(model.dungeon.roomList.Select(r => new[] { r.posX, r.posY, r.roomType }));
@@ -138,7 +140,7 @@ public class ExploreTests
 
 		Assert.Equal(saved, JsonMapper.ToJson(restored.dungeon.roomList.Select(r => new[] { r.posX, r.posY, r.roomType })));
 		Assert.Equal(model.visitedRoomIndex, restored.visitedRoomIndex);
-		Assert.Equal((1, 2, 42, 0), (restored.numberOfKey, restored.numberOfPotionUsed, restored.timer, restored.currentQuest.number));
+		Assert.Equal((1, 2, 42, 0, 3, 4), (restored.numberOfKey, restored.numberOfPotionUsed, restored.timer, restored.currentQuest.number, restored.numberOfTrapTriggered, restored.numberOfSkillsUsed));
 		Assert.Equal(DungeonType.CAMPAIGN, restored.dungeonType);
 	}
 

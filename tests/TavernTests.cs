@@ -131,6 +131,7 @@ public class TavernTests : IDisposable
 		Row<FriendPrefab>().refuseInvitation();
 		Settle(main);
 		Assert.Empty(OnlineModel.Instance.GetFriendListInCache().invitations);
+		Assert.Empty(UnityEngine.Object.FindObjectsOfType<FriendPrefab>());
 
 		main.friendNameInputField.text = "Alice";
 		main.inviteFriend();
@@ -138,6 +139,7 @@ public class TavernTests : IDisposable
 		Row<FriendPrefab>().remove();
 		Settle(main);
 		Assert.Empty(OnlineModel.Instance.GetFriendListInCache().friends);
+		Assert.Empty(UnityEngine.Object.FindObjectsOfType<FriendPrefab>());
 		main.inviteFriend();
 		Settle(main);
 		main.acceptInvitation(new FriendInvitation { deviceId = alice.deviceId });

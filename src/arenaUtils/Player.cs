@@ -133,6 +133,8 @@ public class DungeonInProgress : LocalDataObject
 		timer = dungeonModel.timer;
 		numberOfPotionUsed = dungeonModel.numberOfPotionUsed;
 		numberOfKey = dungeonModel.numberOfKey;
+		numberOfTrapTriggered = dungeonModel.numberOfTrapTriggered;
+		numberOfSkillsUsed = dungeonModel.numberOfSkillsUsed;
 		hasHeroicKey = dungeonModel.hasHeroicKey;
 		dungeonType = dungeonModel.dungeonType;
 
@@ -160,6 +162,8 @@ public class DungeonInProgress : LocalDataObject
 		dungeonModel.timer = timer;
 		dungeonModel.numberOfPotionUsed = numberOfPotionUsed;
 		dungeonModel.numberOfKey = numberOfKey;
+		dungeonModel.numberOfTrapTriggered = numberOfTrapTriggered;
+		dungeonModel.numberOfSkillsUsed = numberOfSkillsUsed;
 		dungeonModel.hasHeroicKey = hasHeroicKey;
 		dungeonModel.dungeonType = dungeonType;
 
