@@ -22,6 +22,7 @@ while ((line = Console.ReadLine()) != null)
 				var result = EngineHost.Call(words[1], words.Skip(2).ToArray());
 				if (result != null) Console.WriteLine("=> " + result);
 				break;
+			case "spawn": EngineHost.Spawn(words[1]); break;
 			case "texts": EngineHost.Texts().ForEach(Console.WriteLine); break;
 			case "scene": Console.WriteLine(UnityEngine.SceneManagement.SceneManager.GetActiveScene().name); break;
 			case "quit": EngineHost.Quit(); return;

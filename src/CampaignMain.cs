@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Campaign map: flag i shows quest i; a clicked flag opens its quest in the QuestDetailWindow.
 /// </summary>
-public class CampaignMain : MonoBehaviour
+public class CampaignMain : SceneWithMenu
 {
 	public GameObject loadingMask;
 	public SpriteImageCaching imageCaching = new SpriteImageCaching();
@@ -14,8 +14,9 @@ public class CampaignMain : MonoBehaviour
 
 	private QuestDetailWindow questDetailWindow;
 
-	void Awake()
+	new void Awake()
 	{
+		base.Awake();
 		PlayerModel.Instance.campaignMain = this;
 		loadingMask.SetActive(false);
 		dialogModal.SetActive(false);

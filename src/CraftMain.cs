@@ -4,14 +4,15 @@ using UnityEngine;
 /// <summary>
 /// The craft screen: one row a recipe of the selected crafter.
 /// </summary>
-public class CraftMain : MonoBehaviour
+public class CraftMain : SceneWithMenu
 {
 	public SpriteImageCaching imageCaching = new SpriteImageCaching();
 	public GameObject recipeContainer;
 	public int crafterIndex;
 
-	private void Awake()
+	private new void Awake()
 	{
+		base.Awake();
 		PlayerModel.Instance.craftMain = this;
 	}
 

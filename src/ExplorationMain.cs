@@ -4,7 +4,7 @@ using SydatiaWrapper;
 
 public class ExplorationMain : MonoBehaviour
 {
-	public Unk_ExplorationMain_explorationMap explorationMap;
+	public ExplorationMap explorationMap;
 	public GameObject skillsBarDetailedForGamePad;
 	public GameObject skillsBar;
 	public SpriteImageCaching imageCaching = new SpriteImageCaching();

@@ -1,4 +1,4 @@
 public class OwnedGamesResponse
 {
-	public Unk_OwnedGamesResponse_response response;
+	public OwnedGamesList response;
 }

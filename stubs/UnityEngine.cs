@@ -591,13 +591,14 @@ public static class EngineHost
 	/// Presses an InControl control (A, B, X, Y, Start, LeftBumper, RightBumper, LeftTrigger, RightTrigger, Up, Down, Left, Right) for the next frame.
 	public static void PressPad(string control) => InControl.InputManager.Press(control);
 
-	/// "Type.method" with string arguments converted to the parameter types; runs on the first live component of that type.
+	/// "Type.method" (or "Type[N].method") with string arguments converted to the parameter types; runs on the first (the Nth from 0) live component of that type.
 	public static object Call(string typeAndMethod, params string[] args)
 	{
-		int dot = typeAndMethod.LastIndexOf('.');
+		int dot = typeAndMethod.LastIndexOf('.'), bracket = typeAndMethod.IndexOf('['), index = 0;
 		string typeName = typeAndMethod.Substring(0, dot), method = typeAndMethod.Substring(dot + 1);
+		if (bracket >= 0 && bracket < dot) { index = int.Parse(typeName.Substring(bracket + 1).TrimEnd(']')); typeName = typeName.Substring(0, bracket); }
 		var t = Engine.FindType(typeName) ?? throw new ArgumentException("no type " + typeName);
-		object target = Engine.objects.SelectMany(g => g.components).FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed);
+		object target = Engine.objects.SelectMany(g => g.components).Where(c => t.IsInstanceOfType(c) && !c.destroyed).ElementAtOrDefault(index);
 		var flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | (target == null ? 0 : BindingFlags.Instance);
 		for (var x = target?.GetType() ?? t; x != null; x = x.BaseType)
 			foreach (var m in x.GetMethods(flags | BindingFlags.DeclaredOnly).Where(mi => mi.Name == method))

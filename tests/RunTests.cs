@@ -8,7 +8,10 @@ public class RunTests
 	static QuestDetailWindow OpenCampaign()
 	{
 		TestWorld.Fresh();
-		EngineHost.Spawn("CampaignMain:flags=2");
+		SceneManager.LoadScene("CampaignScene");
+		EngineHost.Spawn("UnityCachePrefab");
+		EngineHost.Spawn("menuContainer#menuContainer");
+		EngineHost.Spawn("CampaignMain:flags=5");
 		QuestDetailWindow window = EngineHost.Spawn("QuestDetailWindow:bonusChallengeList=3").GetComponent<QuestDetailWindow>();
 		EngineHost.RunFrames(1);
 		return window;
@@ -28,6 +31,10 @@ public class RunTests
 	public void LaunchOfQuest0StartsItsRunInExploration()
 	{
 		QuestDetailWindow window = OpenCampaign();
+		Assert.True(PlayerModel.Instance.menusInstance.bottomBar.menuButton.activeSelf);
+		EngineHost.Call("FlagObject[2].OnMouseDown");
+		window.launchQuest();
+		Assert.True(window.thankForTestingDemoInEvent.activeSelf);
 		EngineHost.Call("FlagObject.OnMouseDown");
 		Assert.Equal(Strings.Get("QUEST_0_NAME"), window.dungeonNameText.text);
 		Assert.Equal("0%", window.pourcentAchievedText.text);

@@ -76,7 +76,9 @@ public class TeamTests
 	public void CraftNeedsLevelAndIngredientsThenLevelsTheCrafter()
 	{
 		string dir = TestWorld.Fresh();
-		EngineHost.Spawn("Menus");
+		EngineHost.Spawn("SoundHelper");
+		EngineHost.Spawn("UnityCachePrefab");
+		EngineHost.Spawn("menuContainer#menuContainer");
 		CraftMain craftMain = EngineHost.Spawn<CraftMain>();
 		EngineHost.RunFrames(2);
 		Recipe dagger = GameModel.Instance.crafterList[0].recipeList.Find(r => r.recipeId == 0);
@@ -97,6 +99,9 @@ public class TeamTests
 		Assert.Equal("100x1,101x5,10000x5,10001x3,10002x1", Items());
 		Assert.Equal(40, level.exp);
 		Assert.Contains("\"itemId\":100", File.ReadAllText(Path.Combine(dir, "inventory.json")));
+		EngineHost.PressPad("B");
+		EngineHost.RunFrames(1);
+		Assert.Equal("MenuScene", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
 	}
 
 	[Fact]

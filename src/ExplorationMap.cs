@@ -5,7 +5,7 @@ using UnityEngine;
 /// The exploration grid: one Cell a room of the current dungeon, made when first asked for. The
 /// cell of an empty position has roomIndex -1.
 /// </summary>
-public class Unk_ExplorationMain_explorationMap : MonoBehaviour
+public class ExplorationMap : MonoBehaviour
 {
 	private List<Cell> cellList = new List<Cell>();
 

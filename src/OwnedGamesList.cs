@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-public class Unk_OwnedGamesResponse_response
+public class OwnedGamesList
 {
 	public List<OwnedGame> games;
 }
