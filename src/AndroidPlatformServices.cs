@@ -232,6 +232,7 @@ public class AndroidPlatformServices : IPlatformServices {
 		if(achievement == null)
 		{
 			Debug.LogError("We don't find the achievement : " + idAch);
+			callback.error("achievement not found : " + idAch);
 			return;
 		}
 				
@@ -305,6 +306,7 @@ public class AndroidPlatformServices : IPlatformServices {
 	
 	void HandleActionScoreSubmitted (UM_LeaderboardResult res)
 	{
+		UM_GameServiceManager.ActionScoreSubmitted -= HandleActionScoreSubmitted;
 		if(res.IsSucceeded) {			
 			
 			// Getting score object for current player

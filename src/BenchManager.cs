@@ -18,10 +18,10 @@ private void LateUpdate()
 }
 public void loadBench()
 {
-// The container is active in both cases; only the exploration text differs.
+// In exploration only the text shows; the bench container is hidden.
 if (SceneManager.GetActiveScene().name == "ExplorationScene") {
 noBenchInExplorationText.SetActive(true);
-characterInBenchContainer.SetActive(true);
+characterInBenchContainer.SetActive(false);
 } else {
 noBenchInExplorationText.SetActive(false);
 characterInBenchContainer.SetActive(true);

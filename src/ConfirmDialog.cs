@@ -68,7 +68,7 @@ public class ConfirmDialog : MonoBehaviourAdaptedOnMobile {
 	}
 
 	public void changeCancelTextKey(String cancelTextKey){
-		cancelButton.GetComponent<Text> ().GetComponent<I18NText> ().key = cancelTextKey;
+		cancelButton.GetComponentInChildren<Text> ().GetComponent<I18NText> ().key = cancelTextKey;
 	}
 
 	/// <summary>

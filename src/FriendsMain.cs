@@ -621,6 +621,7 @@ public class FriendsMain : FriendServiceImplementation  {
 			this.matchAcceptService.Start ();
 		} else {
 			Debug.Log ("continue match against " + friend.playerName);
+			this.matchAcceptService = null;
 			this.matchContinueService = new MatchContinueService (this.matchAcceptSuccess, this.matchAcceptFailed, friend.deviceId, friend.platform, matchId);
 			this.matchContinueService.Start ();
 		}
@@ -629,7 +630,7 @@ public class FriendsMain : FriendServiceImplementation  {
 	public void matchAcceptSuccess ()
 	{
 		
-		// Uses the accept response if an accept service exists, otherwise the continue response.
+		// A continue clears the accept service, so an accept service here means this was an accept.
 		FriendMatchAcceptObject matchObject = null;
 		if (matchAcceptService != null) {
 			Debug.Log ("match accept success : " + matchAcceptService.response);

@@ -88,7 +88,7 @@ public class GenericScene : MonoBehaviour {
 		pauseObject.transform.localPosition = new Vector3 (0, 0, -70);
 	
 		// Time stays frozen until StopPause restores a timeScale of 1 when InControl reports a
-		// change of active device.
+		// change of active device; StopPause then unsubscribes itself.
 		Time.timeScale = 0;
 
 		InputManager.OnActiveDeviceChanged += StopPause;
@@ -96,6 +96,7 @@ public class GenericScene : MonoBehaviour {
 
 	public void StopPause(InputDevice device){
 		Debug.Log ("stop pause");
+		InputManager.OnActiveDeviceChanged -= StopPause;
 		Time.timeScale = 1;
 		// Once destroyed, pauseObject compares equal to null, so a later loss can show the window
 		// again.

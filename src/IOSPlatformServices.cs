@@ -67,8 +67,8 @@ public class IOSPlatformServices : IPlatformServices {
 
 	/// <summary>
 	/// On success, starts the cloud check and answers any GetPlayerInfos call parked while the
-	/// player was unreadable. The handler removes itself after the first result, whether it
-	/// succeeded or failed.
+	/// player was unreadable; on failure that call gets empty info. The handler removes itself after
+	/// the first result, whether it succeeded or failed.
 	/// </summary>
 	private void OnAuthFinished(SA.Common.Models.Result res) {
 		try{
@@ -92,6 +92,9 @@ public class IOSPlatformServices : IPlatformServices {
 
 			} else {
 				playerAuthenFailed = true;
+				if(callbackAfterAuth != null) {
+					callbackAfterAuth.success(new PlayerInfos());
+				}
 			}
 			
 			GameCenterManager.OnAuthFinished -= OnAuthFinished;
@@ -159,6 +162,7 @@ public class IOSPlatformServices : IPlatformServices {
 
 	void HandleActionFriendsListLoaded (UM_Result res)
 	{
+		UM_GameServiceManager.ActionFriendsListLoaded -= HandleActionFriendsListLoaded;
 		if(res.IsSucceeded) {
 			
 			List<PlatformFriend> friends = new List<PlatformFriend>();
@@ -239,7 +243,8 @@ public class IOSPlatformServices : IPlatformServices {
 		foreach(string achievementId in achievementIds) {
 			GK_AchievementTemplate currentAchievement = GameCenterManager.GetAchievement(achievementId);
 
-			int current = (int)((currentAchievement._progress)*AchievementsMapper.getMaxNumberForAchievement(achievementId));
+			// An achievement not loaded yet counts from 0, as in GetGameStat.
+			int current = currentAchievement == null ? 0 : (int)((currentAchievement._progress)*AchievementsMapper.getMaxNumberForAchievement(achievementId));
 
 			int newTotal = (current + increment);
 			float progress = ((float)newTotal)/((float)AchievementsMapper.getMaxNumberForAchievement(achievementId));
@@ -257,6 +262,7 @@ public class IOSPlatformServices : IPlatformServices {
 	
 	void HandleActionScoreSubmitted (UM_LeaderboardResult res)
 	{
+		UM_GameServiceManager.ActionScoreSubmitted -= HandleActionScoreSubmitted;
 		if(res.IsSucceeded) {			
 
 			// Getting score object for current player
@@ -310,6 +316,7 @@ public class IOSPlatformServices : IPlatformServices {
 
 	void HandleActionGameSaved (GK_SaveResult res)
 	{
+		ISN_GameSaves.ActionGameSaved -= HandleActionGameSaved;
 		if(res.IsSucceeded) {
 			Debug.Log("Saved");
 		} else {

@@ -37,7 +37,9 @@ public class InfoDialog : MonoBehaviour {
 	}
 
 	public void changeContentText(String text){
-		contentText.GetComponent<I18NText> ().enabled = false;
+		if(contentText.GetComponent<I18NText>() != null){
+			contentText.GetComponent<I18NText> ().enabled = false;
+		}
 		contentText.text = text;
 	}
 

@@ -192,11 +192,11 @@ applySceneSwitch();
 }
 public void quitGame()
 {
-// The demo event wipes data and loads the splash scene. Application.Quit is still called
-// afterwards.
+// The demo event wipes data and loads the splash scene instead of quitting.
 if (DevUtils.IS_DEMO_EVENT) {
 PlayerService.eraseAllDatas();
 SceneTransition.LoadScene("SplashScene");
+return;
 }
 Application.Quit();
 }

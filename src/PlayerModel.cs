@@ -235,7 +235,7 @@ public class PlayerModel
 
 	/// <summary>
 	/// Any exception from Load is logged. Only consoles then start a new game; other platforms keep
-	/// the empty sections from Initialize.
+	/// the sections read so far and are marked SAVE_CORRUPTED, so quitting does not write over the save.
 	/// </summary>
 	public static PlayerModel Instance
 	{
@@ -258,6 +258,10 @@ public class PlayerModel
 						Debug.Log("First init on console, let's go");
 						instance.FirstInitialization();
 					}
+					else
+					{
+						instance.SAVE_CORRUPTED = true;
+					}
 				}
 			}
 			return instance;
@@ -272,6 +276,7 @@ public class PlayerModel
 		Debug.Log(" ###### FIRST LAUNCH ####### ");
 		Initialize();
 		player.gold = 50;
+		workshop = new Workshop();
 		foreach (Crafter crafter in GameModel.Instance.crafterList)
 		{
 			CrafterLevel crafterLevel = new CrafterLevel();
@@ -290,7 +295,6 @@ public class PlayerModel
 		Debug.Log("reset settings");
 		settings = new Settings();
 		ShortcutsService.initShortcuts();
-		workshop = new Workshop();
 		inventory = new Inventory();
 		// Starter items are added after the inventory is replaced, so they land in the new
 		// inventory.

@@ -80,7 +80,7 @@ public class PopularDungeonPrefab : ButtonMenuSelectable {
 		if (! info.installed) {
 			this.gameObject.SetActive (true);
 			description.text = "not installed yet";
-			
+			return;
 		}
 		
 		String path = info.pchFolder;
@@ -109,11 +109,11 @@ public class PopularDungeonPrefab : ButtonMenuSelectable {
 	{
 		Debug.Log ("refresh with a new vote");
 		
-		if(oldVote == OldVote.TRUE)
+		if(oldVote == OldVote.TRUE && voteUp > 0)
 		{
 			voteUp--;
 		}
-		if(oldVote == OldVote.FALSE)
+		if(oldVote == OldVote.FALSE && voteDown > 0)
 		{
 			voteDown--;
 		}

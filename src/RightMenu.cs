@@ -7,13 +7,14 @@ public class RightMenu : TeamLoader
 public Button manageButton;
 private void Start()
 {
-base.GetComponent<Animator>().SetBool("isClosed", PlayerModel.Instance.menuCollapse);
 loadTeam();
 if (DevUtils.isMobile()) {
 adaptCollapseForMobile();
 } else {
 setCollapseDefaultPosition();
 }
+// Set after the controller is chosen, since a new controller resets the parameters.
+base.GetComponent<Animator>().SetBool("isClosed", PlayerModel.Instance.menuCollapse);
 }
 private void Update()
 {

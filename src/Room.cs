@@ -680,7 +680,7 @@ public class Room : System.ICloneable
 		} else if (posY - room.posY == -1) {
 			// target is on the top
 			return canGoTop () && room.canGoBottom ();
-		} else if (posY - room.posY > 0) {
+		} else if (posY - room.posY == 1) {
 			// target is on the bottom
 			return canGoBottom () && room.canGoTop ();
 		} else {

@@ -64,10 +64,10 @@ public class Strings : MonoBehaviour
         Load();   
     }
     void Update () {
-        // Polled every frame. A reload happens only once a non-English table has been loaded and
-        // the preference differs from it.
-        if (loadedLang != null && !loadedLang.Equals (string.Empty) && loadedLang != PlayerModel.Instance.settings.preferedLanguage) {
-            instance.strings = instance.LoadLang (PlayerModel.Instance.settings.preferedLanguage, false);
+        // Polled every frame. A reload happens only once a table has been loaded and the current
+        // language (the preference, else the system language) differs from it.
+        if (loadedLang != null && !loadedLang.Equals (string.Empty) && loadedLang != getCurrentLanguage ()) {
+            instance.strings = instance.LoadLang (getCurrentLanguage (), false);
         }
     }
 
@@ -103,7 +103,7 @@ public class Strings : MonoBehaviour
             if (Application.isEditor) {
                 str = "<"+key+">";
             } else {
-                str = defaultStrings [key];
+                str = defaultStrings.ContainsKey (key) ? defaultStrings [key] : "<" + key + ">";
             }
         } 
         return str;

@@ -257,8 +257,8 @@ public class TeamService
         }
 
         // A warrior with bow lover drops a weapon-type left-hand item when the new main weapon is
-        // not a bow.
-        if (place == Place.WEAPON && leftHandID != 0)
+        // not a bow. A two-handed weapon has already freed the left hand above.
+        if (place == Place.WEAPON && leftHandID != 0 && !item.twoHandedWeapon)
         {
             Item leftHandItem = GameModel.Instance.getItem(leftHandID);
             if (warrior.hasBowLover() && leftHandItem.place == Place.WEAPON && item.subCategory != SubCategory.bow)

@@ -104,6 +104,7 @@ public class BuilderInformations : LocalDataObject{
         // loaded are kept.
         if (buildingLevelList == null || buildingLevelList.Count == 0)
         {
+            this.buildingLevelList = new List<BuildingLevel>();
             this.buildingLevelList.Add(new BuildingLevel(BuildingType.HEART,1));
             this.buildingLevelList.Add(new BuildingLevel(BuildingType.ARCHITECT, 1)); 
             this.buildingLevelList.Add(new BuildingLevel(BuildingType.BESTIARY, 1));

@@ -265,7 +265,9 @@ public class Event {}
 
 public class Animator : Behaviour
 {
-	public RuntimeAnimatorController runtimeAnimatorController;
+	RuntimeAnimatorController controller;
+	/// A new controller starts from its default parameters.
+	public RuntimeAnimatorController runtimeAnimatorController { get => controller; set { controller = value; bools.Clear(); triggers.Clear(); } }
 	/// Not Unity API: the triggers set, in order, for the tests.
 	public readonly List<string> triggers = new List<string>();
 	readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();

@@ -29,6 +29,11 @@ public class ExploreTests
 			seen.AddRange(next.Where(r => seen[i].hasAnAccessToRoom(r) && r.hasAnAccessToRoom(seen[i]) && !seen.Contains(r)));
 		}
 		Assert.Contains(treasure, seen);
+		int vertical = GameModel.Instance.roomTypeList.FindIndex(t => t.top && t.bottom);
+		Room high = new Room { posX = 1, posY = 3, roomType = vertical }, low = new Room { posX = 1, posY = 2, roomType = vertical };
+		Assert.True(high.hasAnAccessToRoom(low));
+		low.posY = 1;
+		Assert.False(high.hasAnAccessToRoom(low));
 		Assert.All(d.roomList.Where(r => r.hasATrap()), r => Assert.Equal(d.theme, r.trapLevel));
 
 		SecondaryEvent ev = new SecondaryEvent { secondaryEventType = SecondaryEventType.WATER };

@@ -23,6 +23,9 @@ public class PlatformTests : IDisposable
 		DevUtils.IS_ALL_SKINS_AVAILABLE = allSkins;
 		AndroidInAppPurchaseManager.Client.Inventory = new AndroidInventory();
 		Environment.SetEnvironmentVariable("STEAM_WEB_API_URL", null);
+		GameCenterManager.IsInitialized = false;
+		GameCenterManager.OnAuthFinished = null;
+		UM_GameServiceManager.ActionFriendsListLoaded = null;
 	}
 
 	int Logged(string line) => log.ToString().Split('\n').Count(l => l.TrimEnd('\r') == line);
@@ -147,6 +150,9 @@ public class PlatformTests : IDisposable
 		Assert.Equal(GooglePlayManager.Instance.player.playerId, infos.platformId);
 
 		int read = 0;
+		string missing = null;
+		android.GetGameStat("DUNGEON_FINISHED", new GetGameStatCallback(value => read = value, error => missing = error));
+		Assert.NotNull(missing);
 		SetGameStatCallback ignored = new SetGameStatCallback(value => { }, error => { });
 		android.SetGameStat("DUNGEON_FINISHED", 5, ignored);
 		android.IncreaseGameState("DUNGEON_FINISHED", 3, ignored);
@@ -165,6 +171,27 @@ public class PlatformTests : IDisposable
 		android.SetGameStat("NO_SUCH_STAT", 4, new SetGameStatCallback(value => read = (int)value, null));
 		Assert.Equal(4, read);
 		Assert.Equal(achievements, GooglePlayManager.Instance.Achievements.Count);
+	}
+
+	[Fact]
+	public void IOSAnswersEachCallOnce()
+	{
+		IOSPlatformServices ios = new IOSPlatformServices();
+		// A player not readable yet is answered, with empty infos, when the sign-in fails.
+		GameCenterManager.IsInitialized = true;
+		GameCenterManager.Player = null;
+		PlayerInfos infos = null;
+		ios.GetPlayerInfos(new PlayerInfosCallback(info => infos = info, null));
+		Assert.Null(infos);
+		GameCenterManager.OnAuthFinished = (Action<SA.Common.Models.Result>)Delegate.CreateDelegate(typeof(Action<SA.Common.Models.Result>), ios, "OnAuthFinished");
+		GameCenterManager.OnAuthFinished(new SA.Common.Models.Result(new SA.Common.Models.Error("refused")));
+		Assert.Null(infos.platformId);
+
+		GameCenterManager.Init();
+		int answers = 0;
+		ios.GetFriendList(new PlayerFriendListCallback(friends => answers++, null));
+		ios.GetFriendList(new PlayerFriendListCallback(friends => answers++, null));
+		Assert.Equal(2, answers);
 	}
 
 	[Fact]

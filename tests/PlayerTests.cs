@@ -36,6 +36,15 @@ public class PlayerTests
 		Assert.Equal(97, pm.team.warriorList[0].GetItemAtPlace(Place.WEAPON).itemId);
 		Assert.Equal("10000x5,10001x3,10002x1", Items(pm));
 		Assert.Equal(0.5f, pm.settings.soundVolume);
+		Assert.Equal(GameModel.Instance.crafterList.Select(c => c.id), pm.workshop.crafterLevelList.Select(l => l.crafterId));
+
+		// A section that no longer parses is not written over on quit.
+		File.WriteAllText(Path.Combine(dir, "inventory.json"), "{");
+		pm = Restart(dir);
+		Assert.True(pm.SAVE_CORRUPTED);
+		EngineHost.Spawn<GenericScene>();
+		EngineHost.Quit();
+		Assert.Equal("{", File.ReadAllText(Path.Combine(dir, "inventory.json")));
 	}
 
 	[Fact]

@@ -111,9 +111,11 @@ public class TavernTests : IDisposable
 
 		main = Open(alice);
 		Assert.True(Row<FriendMatchRequestPrefab>().playButton.activeSelf);
+		main.playMatch(new Friend { deviceId = "nobody", playerName = "Nobody" }, GameMode.NORMAL, 0);
+		Settle(main);
 		Row<FriendMatchRequestPrefab>().play();
 		Settle(main);
-		Assert.Equal("Bob", DungeonModel.Instance.match.friend.playerName);
+		Assert.Equal(("Bob", match.matchId), (DungeonModel.Instance.match.friend.playerName, DungeonModel.Instance.match.matchId));
 		EndTurn(alice, match.matchId);
 
 		Open(alice);
@@ -163,6 +165,11 @@ public class TavernTests : IDisposable
 		EngineHost.RunFrames(2);
 		Assert.True(container.noDungeonDownloadContainer.activeSelf);
 		Assert.Empty(UnityEngine.Object.FindObjectsOfType<PopularDungeonPrefab>());
+
+		PopularDungeonPrefab row = EngineHost.Spawn<PopularDungeonPrefab>();
+		row.LoadWithId(5);
+		Assert.True(row.gameObject.activeSelf);
+		Assert.Equal("not installed yet", row.description.text);
 	}
 
 	[Fact]
@@ -201,7 +208,6 @@ public class TavernTests : IDisposable
 			main.playMatch(friend, GameMode.NORMAL, 0);
 			Settle(main);
 			accept = main.matchAcceptService.response;
-			main.matchAcceptService = null;
 			main.playMatch(friend, GameMode.NORMAL, 3);
 			main.proposeMatch("B", Platform.STEAM);
 			Settle(main);

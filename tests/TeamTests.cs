@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class TeamTests
@@ -32,12 +33,21 @@ public class TeamTests
 		Assert.Equal("97x1,100x1", Items());
 
 		EngineHost.Spawn("Strings");
-		EngineHost.Spawn("RightMenu:charMenuInfoList=5");
+		pm.menuCollapse = true;
+		GameObject rightMenu = EngineHost.Spawn("RightMenu:charMenuInfoList=5");
 		EngineHost.RunFrames(2);
 		List<string> texts = EngineHost.Texts();
 		Assert.Contains("RightMenu/charMenuInfoList0/nameText: Warrior 1", texts);
 		Assert.Contains("RightMenu/charMenuInfoList1/lifeText: 22/22", texts);
 		Assert.DoesNotContain(texts, t => t.StartsWith("RightMenu/charMenuInfoList2"));
+		Assert.True(rightMenu.GetComponent<Animator>().GetBool("isClosed"));
+
+		// In exploration the bench is replaced by its text.
+		SceneManager.LoadScene("ExplorationScene");
+		BenchManager bench = EngineHost.Spawn<BenchManager>();
+		EngineHost.RunFrames(1);
+		Assert.True(bench.noBenchInExplorationText.activeSelf);
+		Assert.False(bench.characterInBenchContainer.activeSelf);
 	}
 
 	[Fact]

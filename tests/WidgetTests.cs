@@ -24,6 +24,21 @@ public class WidgetTests
 		PlayerModel.Instance.settings.preferedLanguage = "German";
 		EngineHost.RunFrames(1);
 		Assert.Equal(english["FLOOR"], Strings.Get("FLOOR"));
+
+		// Without a preference the system language stays.
+		string lang = System.Environment.GetEnvironmentVariable("LANG");
+		System.Environment.SetEnvironmentVariable("LANG", "fr_FR.UTF-8");
+		try
+		{
+			PlayerModel.Instance.settings.preferedLanguage = null;
+			Strings.forceReload();
+			EngineHost.RunFrames(1);
+			Assert.Equal(french["FLOOR"], Strings.Get("FLOOR"));
+		}
+		finally
+		{
+			System.Environment.SetEnvironmentVariable("LANG", lang);
+		}
 	}
 
 	[Fact]
@@ -32,6 +47,12 @@ public class WidgetTests
 		TestWorld.Fresh();
 		EngineHost.Spawn("Strings");
 		ConfirmDialog dialog = EngineHost.Spawn<ConfirmDialog>();
+		GameObject label = new GameObject("label");
+		label.AddComponent<Text>();
+		label.AddComponent<I18NText>();
+		label.transform.SetParent(dialog.cancelButton.transform);
+		dialog.changeCancelTextKey("RANK");
+		Assert.Equal("RANK", label.GetComponent<I18NText>().key);
 		int confirmed = 0, cancelled = 0;
 		dialog.load("CONFIRM_EXIT", () => confirmed++);
 		Assert.Equal(Strings.Get("CONFIRM_EXIT"), dialog.contentText.text);
@@ -50,6 +71,19 @@ public class WidgetTests
 		dialog.confirm();
 		Assert.Equal((1, 1), (confirmed, cancelled));
 		Assert.False(dialog.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void InfoDialogShowsItsTextAndRawTextOnAPlainLabel()
+	{
+		TestWorld.Fresh();
+		EngineHost.Spawn("Strings");
+		InfoDialog dialog = EngineHost.Spawn<InfoDialog>();
+		dialog.load("FLOOR");
+		Assert.Equal(Strings.Get("FLOOR"), dialog.contentText.text);
+		dialog.contentText = new GameObject("label").AddComponent<Text>();
+		dialog.changeContentText("raw");
+		Assert.Equal("raw", dialog.contentText.text);
 	}
 
 	[Fact]

@@ -351,7 +351,7 @@ public class OnlineProfile
 		// points gives 15 and a raw rank of -5, which becomes 1.
 		int pointOfThisLeague = points - getLeague ()*10;
 		int rank = 10 - pointOfThisLeague;
-		if (rank < 0) {
+		if (rank <= 0) {
 			rank = 1;
 		}
 		return rank;
